@@ -9,7 +9,7 @@ using System.Web.UI.WebControls;
 using System.Windows.Forms;
 using System.Xml;
 
-using EleInvoiceListHelper.Utility;
+using Utility;
 
 
 namespace EleInvoiceListHelper

@@ -1,15 +1,12 @@
 using System;
 using System.Windows.Forms;
 using EleInvoiceListHelper;
-using OpenAPIBaseHelper;
 using System.Xml.Serialization;
 using Newtonsoft.Json;
 using SQLiteUtil;
 using Utility;
-using OpenAPITools;
 using System.Net.NetworkInformation;
 using System.Management;
-using ZetaLongPaths;
 
 
 

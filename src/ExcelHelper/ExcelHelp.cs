@@ -11,6 +11,8 @@ using NPOI.SS.UserModel;
 using NPOI.SS.Util;
 using NPOI.XSSF.UserModel;
 using System.Runtime.InteropServices;
+using BorderStyle = NPOI.SS.UserModel.BorderStyle;
+using HorizontalAlignment = NPOI.SS.UserModel.HorizontalAlignment;
 
 namespace ExcelHelper
 {
@@ -409,7 +411,7 @@ namespace ExcelHelper
                             {
                                 if (DateUtil.IsCellDateFormatted(cell))
                                 {
-                                    dr[x] = cell.DateCellValue.ToString("yyyy-MM-dd").Trim();
+                                    dr[x] = cell.DateCellValue.Value.ToString("yyyy-MM-dd").Trim();
                                 }
                                 else
                                 {
@@ -679,7 +681,7 @@ namespace ExcelHelper
             //下边这个循环会自动调整为所有行合适的列宽
             for (int i = 0; i <= EndIndex; i++)
             {
-                int coli = sheet.GetColumnWidth(i) / 256;
+                int coli = (int)(sheet.GetColumnWidth(i) / 256);
                 for (int j = 1; j <= sheet.LastRowNum; j++)
                 {
                     IRow rowi;
@@ -866,7 +868,7 @@ namespace ExcelHelper
                                 //先判断是否为日期类型  
                                 if (DateUtil.IsCellDateFormatted(cell))
                                 {
-                                    dr[j] = cell.DateCellValue.ToString("yyyy-MM-dd").Trim();//日期类型
+                                    dr[j] = cell.DateCellValue.Value.ToString("yyyy-MM-dd").Trim();//日期类型
                                 }
                                 else
                                 {

@@ -1309,3 +1309,25 @@ namespace SQLiteUtil
         }
     }
 }
+
+namespace SQLiteUtil
+{
+    /// <summary>
+    /// 数据库字段名与值（查询、插入、更新用），值为空时该项被忽略
+    /// </summary>
+    public class SliteMultItems
+    {
+        public string name;
+        public string val;
+        public bool fFuzzyQuery;
+    }
+
+    /// <summary>
+    /// 数据库更新条件（字段名 = 值）
+    /// </summary>
+    public class SliteMultConds
+    {
+        public string name;
+        public string val;
+    }
+}
