@@ -1,10 +1,7 @@
 using System.Windows.Forms;
-using MyDataHelper;
 using MyCtrls;
-using MyGlobalVars;
 using System.Data;
 using System;
-using Excel_Imp_Exp_Helper;
 using System.Drawing;
 
 /// <summary>

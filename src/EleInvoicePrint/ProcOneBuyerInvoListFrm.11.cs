@@ -12,10 +12,7 @@ using System.Web;
 using System.Security.Cryptography.X509Certificates;
 using Loading;
 using MessageBoxExHelper;
-using XmlOperation;
-using InvoiceOilTaxCode;
 using EleInvoiceListHelper;
-using eleInvoice.utility;
 using rsaHelper;
 using Utility;
 
@@ -94,7 +91,7 @@ namespace EleInvoicePrint
                             if (ClickRes == DialogResult.Yes)
                             {
                                 //判断是否已经登录账户
-                                if (this.fBatchQyCodeLoginState == false)
+                                if (fBatchQyCodeLoginState == false)
                                 {
                                     //弹出登录窗口
                                     AutoGetTaxCodeForm mAutoGetTaxCodeForm = new AutoGetTaxCodeForm();
@@ -105,7 +102,7 @@ namespace EleInvoicePrint
                                     mAutoGetTaxCodeForm.ShowDialog();
                                 }
                                 //进行批量赋码
-                                if (this.fBatchQyCodeLoginState == true)
+                                if (fBatchQyCodeLoginState == true)
                                 {
                                     int SeccGetCodeCnt = 0;
                                     //说明登录成功
@@ -129,7 +126,7 @@ namespace EleInvoicePrint
                                     // completion handler still reports red cells.
                                     if (SeccGetCodeCnt == this.InvoPrevDgvNoList.Count)
                                     {
-                                        this.fGetProdCodeFail = false;
+                                        fGetProdCodeFail = false;
                                         LoadingHelper.ShowLoading("智能编码成功，正在检查编码！\r\n请稍等。。。", (o) =>
                                         {
                                             //遍历查找编码为石油类编码的行，显示在界面上
@@ -150,7 +147,7 @@ namespace EleInvoicePrint
                                                         // describes as an oil-class code. The flag set next
                                                         // makes that warning reachable.
                                                         InvoProdListPrevDgv.Rows[RowCnt].Cells[8].Style.BackColor = System.Drawing.Color.SeaGreen;
-                                                        this.fGetProdCodeFail = true;
+                                                        fGetProdCodeFail = true;
                                                     }
                                                 }
                                             }

@@ -11,7 +11,6 @@ using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using NPOI.SS.Util;
 using EleInvoiceListHelper;
-using CommonUtils;
 using MessageBoxExHelper;
 using System.Data.SQLite;
 using System.Diagnostics;

@@ -2,9 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using EleInvoicePrint.CommClass;
-using EleInvoicePrint.JsClass;
-using EleInvoicePrint.TaxCode;
 
 using Newtonsoft.Json;
 using MessageBoxExHelper;

@@ -75,6 +75,7 @@ namespace EleInvoicePrint
             public static string CommEleInvoNetWorkCpu = "EICPU1009";
             public static string CommEleInvoServUsb = "EIUSB1010";
             public static string CommEleInvoServCpu = "EICPU1010";
+            public static string PrivonorAllSoftUsb = "PRIVONOR888";
         }
 
         //联网版配置文件路径&名称

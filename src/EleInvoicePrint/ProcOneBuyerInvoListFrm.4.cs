@@ -1,12 +1,7 @@
 using System;
 using System.Windows.Forms;
-using EleInvoicePrint.MemDbHelp;
-using EleInvoicePrint.LogHelp;
-using EleInvoicePrint.DBHelp;
-using EleInvoicePrint.ExcelHelper;
+using ExcelHelper;
 using NPOI.SS.UserModel;
-using EleInvoicePrint.CWordHelper;
-using EleInvoicePrint.InvoIssueHelper;
 
 namespace EleInvoicePrint
 {

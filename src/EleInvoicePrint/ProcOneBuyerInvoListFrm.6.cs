@@ -15,7 +15,6 @@ using SQLiteUtil;
 //下面两个引用 获取计算机软硬件信息
 using System.Management;
 
-using Sys.Safety;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;

@@ -21,21 +21,6 @@ namespace EleInvoicePrint
 
         DataTable GoodsInfoDatTab = null;
 
-        /// <summary>
-        /// excel表格导出列名
-        /// </summary>
-        public static string[] InvoListDefHeaderNameArr = new string[] { "商品名称", "规格型号", "单位", "数量", "单价", "金额", "税率", "商品编码", "是否为0税率", "零税率标识", "空白", "空白", "空白" };
-
-        /// <summary>
-        /// 软件数据路径
-        /// </summary>
-        public static string AppPath = _SoftInformation.SoftPubParam.SoftFileRootPath;
-
-        /// <summary>
-        /// 配置文件名称
-        /// </summary>
-        public static string SoftCfgXmlName = "SoftWareCfg.xml";
-
         private void button56_Click(object sender, EventArgs e)
         {
             DataTable tab = new DataTable();

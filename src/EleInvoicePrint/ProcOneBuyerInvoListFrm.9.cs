@@ -9,14 +9,6 @@ namespace EleInvoicePrint
 {
     public partial class ProcOneBuyerInvoListFrm : Form
     {
-        /// <summary>
-        /// 设置清单商品行顺序输出模式
-        /// </summary>
-        enum EnumInvoOutMode {
-            SEL_EXCEL_SEQ,      //按照Excel文件的商品顺序输出
-            SEL_INVO_LIMIT      //按照发票限额顺序输出
-        };
-
         // “保存商品编码”按钮
         private void ProdTaxCodeModifyTsmi_btm_Click(object sender, EventArgs e)
         {

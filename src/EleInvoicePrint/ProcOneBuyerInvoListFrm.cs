@@ -10,7 +10,6 @@ using NPOI.SS.Util;
 using NPOI.HSSF.UserModel;
 using NPOI.XSSF.UserModel;
 using NPOI.SS.UserModel;
-using Utility.EPInvoice;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 using MyCtrls;
