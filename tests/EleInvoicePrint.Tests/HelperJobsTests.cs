@@ -12,7 +12,7 @@ using Xunit;
 
 namespace EleInvoicePrint.Tests
 {
-    public class HelperJobsTests
+    public class HelperJobsTests : TestBase
     {
         private static SliteMultItems Item(string name, string val, bool fuzzy = false)
         {

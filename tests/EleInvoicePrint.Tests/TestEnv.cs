@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Threading;
 using Xunit;
 
@@ -14,6 +15,20 @@ namespace EleInvoicePrint.Tests
     /// <summary>
     /// Folders for test data, and the stand-in servers of stubs/ reached through http_proxy.
     /// </summary>
+    /// <summary>
+    /// The test runner's application domain names its base folder without the closing separator
+    /// that the program's own domain has; every test class starts by giving it one, since the code
+    /// joins file names straight onto BaseDirectory.
+    /// </summary>
+    public abstract class TestBase
+    {
+        static TestBase()
+        {
+            AppDomainSetup setup = (AppDomainSetup)typeof(AppDomain).GetProperty("SetupInformationNoCopy", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(AppDomain.CurrentDomain);
+            if (!setup.ApplicationBase.EndsWith("/")) { setup.ApplicationBase += "/"; }
+        }
+    }
+
     public static class TestEnv
     {
         private static Process standIn;

@@ -1,0 +1,131 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using NPOI.SS.UserModel;
+using NPOI.XSSF.UserModel;
+using SQLiteUtil;
+
+namespace EleInvoicePrint.Tests
+{
+    /// <summary>
+    /// The single-buyer form on a fresh SysConf.db and settings file, opened as the program opens it
+    /// (behind the licence gate: constructed directly), with the stand-in servers running.
+    /// </summary>
+    public class OneForm : IDisposable
+    {
+        public ProcOneBuyerInvoListFrm Form;
+
+        public OneForm(string versionAnswer = "否")
+        {
+            TestEnv.StartStandIn();
+            foreach (string file in new[] { SQLiteHelper.SysConfDbFullName, ProcOneBuyerInvoListFrm.SoftCfgXmlFullName, ProcOneBuyerInvoListFrm.NoticeFilePath })
+            {
+                if (File.Exists(file)) { File.Delete(file); }
+            }
+            ProcOneBuyerInvoListFrm.fBatchQyCodeLoginState = false;
+            ProcOneBuyerInvoListFrm.BatchQyCodeUserName = "";
+            ProcOneBuyerInvoListFrm.BatchQyCodePsw = "";
+            ProcOneBuyerInvoListFrm.fExistAuthMsg = false;
+            Ui.Do(() => { Form = new ProcOneBuyerInvoListFrm(); Form.Show(); }, "最新的税收分类编码版本号", versionAnswer);
+        }
+
+        public T C<T>(string name)
+        {
+            return Ui.Field<T>(Form, name);
+        }
+
+        /// <summary>
+        /// Raises a control's event as the user's action would (OnClick, OnMouseClick, ...).
+        /// </summary>
+        public static void Raise(Control control, string onEvent, EventArgs args = null)
+        {
+            control.GetType().GetMethod(onEvent, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null, new[] { args == null ? typeof(EventArgs) : args.GetType() }, null)
+                .Invoke(control, new object[] { args ?? EventArgs.Empty });
+        }
+
+        public static MouseEventArgs LeftClick
+        {
+            get { return new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0); }
+        }
+
+        /// <summary>
+        /// Picks an item in a combo box as the user would, raising SelectionChangeCommitted.
+        /// </summary>
+        public static void Pick(ComboBox combo, string item)
+        {
+            combo.SelectedItem = item;
+            Raise(combo, "OnSelectionChangeCommitted");
+        }
+
+        /// <summary>
+        /// Sets the invoice limit on the home page to a preset.
+        /// </summary>
+        public void SetLimit(string preset)
+        {
+            Ui.Run(() => Pick(C<ComboBox>("FpXeMcCb"), preset));
+        }
+
+        public void SetLimitAmount(string amount)
+        {
+            Ui.Run(() =>
+            {
+                Pick(C<ComboBox>("FpXeMcCb"), "自定义");
+                C<TextBox>("FpxeValTb").Text = amount;
+            });
+        }
+
+        /// <summary>
+        /// Imports an Excel list through the home page's button, answering the confirmation and the file dialog.
+        /// Returns the text of the message that ends the import.
+        /// </summary>
+        public string ImportList(string xlsPath, string endTextPart = "已导入")
+        {
+            Ui.Pending pending = Ui.Begin(() => C<Button>("ImportExcelFileBtn").PerformClick());
+            Ui.Answer("请确认以下设定", "确定");
+            Ui.ChooseFile(xlsPath);
+            Ui.Wait(pending);
+            return Ui.Answer(endTextPart, "确定", 60000);
+        }
+
+        public string Cell(int row, int col)
+        {
+            return Ui.Run(() => Convert.ToString(C<DataGridView>("InvoProdListPrevDgv").Rows[row].Cells[col].Value));
+        }
+
+        public System.Drawing.Color CellColor(int row, int col)
+        {
+            return Ui.Run(() => C<DataGridView>("InvoProdListPrevDgv").Rows[row].Cells[col].Style.BackColor);
+        }
+
+        public void Dispose()
+        {
+            Ui.Run(() => Form.Dispose());
+        }
+
+        /// <summary>
+        /// Writes an .xlsx goods list: the 8 columns of the lite template and the given rows.
+        /// </summary>
+        public static string Xlsx(string dir, string name, string[] header, params object[][] rows)
+        {
+            XSSFWorkbook book = new XSSFWorkbook();
+            ISheet sheet = book.CreateSheet("清单");
+            IRow headRow = sheet.CreateRow(0);
+            for (int c = 0; c < header.Length; c++) { headRow.CreateCell(c).SetCellValue(header[c]); }
+            for (int r = 0; r < rows.Length; r++)
+            {
+                IRow row = sheet.CreateRow(r + 1);
+                for (int c = 0; c < rows[r].Length; c++)
+                {
+                    if (rows[r][c] is double) { row.CreateCell(c).SetCellValue((double)rows[r][c]); }
+                    else if (rows[r][c] != null) { row.CreateCell(c).SetCellValue(rows[r][c].ToString()); }
+                }
+            }
+            string path = Path.Combine(dir, name);
+            using (FileStream fs = File.Create(path)) { book.Write(fs); }
+            return path;
+        }
+
+        public static readonly string[] LiteHeader = { "项目名称", "规格型号", "计量单位", "数量", "单价", "金额", "税率", "税收分类编码" };
+    }
+}
