@@ -177,7 +177,7 @@ namespace EleInvoicePrint
                         QueryProdTaxCodeForm.Close();
                         QueryProdTaxCodeForm.Dispose();
                     }
-                    InvoProdListPrevDgv.CurrentCell = curCel;
+                    if (InvoProdListPrevDgv.CurrentCell != curCel) { InvoProdListPrevDgv.CurrentCell = curCel; } // Mono raises SelectionChanged (which closes the popup) even for the same cell
                     InvoProdListPrevDgv.BeginEdit(false);
                 }
                 else if (CurCellColIndex == 1) //商品名称模糊匹配
@@ -297,7 +297,7 @@ namespace EleInvoicePrint
                         QueryProdTaxCodeForm.Close();
                         QueryProdTaxCodeForm.Dispose();
                     }
-                    InvoProdListPrevDgv.CurrentCell = curCel;
+                    if (InvoProdListPrevDgv.CurrentCell != curCel) { InvoProdListPrevDgv.CurrentCell = curCel; } // Mono raises SelectionChanged (which closes the popup) even for the same cell
                     InvoProdListPrevDgv.BeginEdit(false);
                 }
 
@@ -621,7 +621,7 @@ namespace EleInvoicePrint
                         QueryProdTaxCodeForm.Close();
                         QueryProdTaxCodeForm.Dispose();
                     }
-                    ProdTaxCodeDgv.CurrentCell = curCel;
+                    if (ProdTaxCodeDgv.CurrentCell != curCel) { ProdTaxCodeDgv.CurrentCell = curCel; } // Mono raises SelectionChanged (which closes the popup) even for the same cell
                     ProdTaxCodeDgv.BeginEdit(false);
                 }
                 else if (CurCellColIndex == 3) //商品税收分类编码
@@ -649,7 +649,7 @@ namespace EleInvoicePrint
                         QueryProdTaxCodeForm.Close();
                         QueryProdTaxCodeForm.Dispose();
                     }
-                    ProdTaxCodeDgv.CurrentCell = curCel;
+                    if (ProdTaxCodeDgv.CurrentCell != curCel) { ProdTaxCodeDgv.CurrentCell = curCel; } // Mono raises SelectionChanged (which closes the popup) even for the same cell
                     ProdTaxCodeDgv.BeginEdit(false);
                 }
                 CurCellInputData = "";

@@ -19,6 +19,7 @@ namespace EleInvoicePrint.Tests
         public OneForm(string versionAnswer = "否")
         {
             TestEnv.StartStandIn();
+            Ui.TakeErrors();
             foreach (string file in new[] { SQLiteHelper.SysConfDbFullName, ProcOneBuyerInvoListFrm.SoftCfgXmlFullName, ProcOneBuyerInvoListFrm.NoticeFilePath })
             {
                 if (File.Exists(file)) { File.Delete(file); }
@@ -100,7 +101,19 @@ namespace EleInvoicePrint.Tests
 
         public void Dispose()
         {
-            Ui.Run(() => Form.Dispose());
+            for (int i = 0; i < 5 && Ui.OpenDialogTexts().Count > 0; i++)
+            {
+                Ui.CloseDialogs();
+                System.Threading.Thread.Sleep(300);
+            }
+            Ui.Run(() =>
+            {
+                foreach (Form other in new System.Collections.ArrayList(Application.OpenForms))
+                {
+                    if (other.Owner == Form) { other.Dispose(); }
+                }
+                Form.Dispose();
+            });
         }
 
         /// <summary>

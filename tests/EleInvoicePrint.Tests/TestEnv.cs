@@ -67,5 +67,20 @@ namespace EleInvoicePrint.Tests
             }
             Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + StandInPort);
         }
+
+        /// <summary>
+        /// A test's own call to the stand-in (its control pages: granting quota, setting a served value).
+        /// </summary>
+        public static string PostStandIn(string path, string form)
+        {
+            StartStandIn();
+            using (WebClient client = new WebClient())
+            {
+                client.Proxy = new WebProxy("127.0.0.1", StandInPort);
+                client.Headers[HttpRequestHeader.ContentType] = "application/x-www-form-urlencoded";
+                client.Encoding = System.Text.Encoding.UTF8;
+                return client.UploadString("http://www.auth-server.example" + path, form);
+            }
+        }
     }
 }

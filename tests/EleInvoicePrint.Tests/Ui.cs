@@ -18,6 +18,21 @@ namespace EleInvoicePrint.Tests
     {
         private static Control marshal;
 
+        /// <summary>
+        /// Exceptions that escaped the form's event handlers (the program shows them in a box).
+        /// </summary>
+        public static readonly List<Exception> Errors = new List<Exception>();
+
+        public static string TakeErrors()
+        {
+            lock (Errors)
+            {
+                string text = string.Join("\n", Errors.Select(e => e.ToString()));
+                Errors.Clear();
+                return text;
+            }
+        }
+
         public class Pending
         {
             public readonly ManualResetEvent Done = new ManualResetEvent(false);
@@ -33,6 +48,7 @@ namespace EleInvoicePrint.Tests
                 marshal = new Control();
                 marshal.CreateControl();
                 IntPtr handle = marshal.Handle;
+                Application.ThreadException += (s, e) => { lock (Errors) { Errors.Add(e.Exception); } };
                 ready.Set();
                 // a form's code may end this thread's message loop (ExitThread); the loop goes on
                 while (true) { Application.Run(); }
@@ -128,7 +144,7 @@ namespace EleInvoicePrint.Tests
 
         public static List<string> OpenDialogTexts()
         {
-            return Run(() => Dialogs().Select(DialogText).ToList());
+            return Run(() => Dialogs().Select(d => d.GetType().Name + ": " + DialogText(d) + " [" + string.Join(",", AllControls(d).OfType<Button>().Select(b => b.Text)) + "]").ToList());
         }
 
         private static Button FindButton(Control parent, string text)
@@ -151,9 +167,11 @@ namespace EleInvoicePrint.Tests
             while (DateTime.Now < end)
             {
                 Form answered = null;
+                List<Form> before = null;
                 string found = Run(() =>
                 {
-                    foreach (Form dlg in Dialogs())
+                    before = Dialogs().ToList();
+                    foreach (Form dlg in before)
                     {
                         string text = DialogText(dlg);
                         Button button = FindButton(dlg, buttonText);
@@ -168,13 +186,14 @@ namespace EleInvoicePrint.Tests
                 });
                 if (found != null)
                 {
-                    // the code after the dialog runs before the UI thread takes the next call
-                    Until(() => answered.IsDisposed || !answered.Visible, "the dialog to close");
+                    // the code after the dialog runs before the UI thread takes the next call,
+                    // unless the click opened a dialog of its own
+                    Until(() => answered.IsDisposed || !answered.Visible || Dialogs().Any(d => !before.Contains(d)), "the dialog to close");
                     return found;
                 }
                 Thread.Sleep(100);
             }
-            throw new Exception("no dialog with \"" + textPart + "\" and button \"" + buttonText + "\"; open: " + string.Join(" | ", OpenDialogTexts()));
+            throw new Exception("no dialog with \"" + textPart + "\" and button \"" + buttonText + "\"; open: " + string.Join(" | ", OpenDialogTexts()) + TakeErrors());
         }
 
         /// <summary>
@@ -185,8 +204,8 @@ namespace EleInvoicePrint.Tests
             WaitFor(dlg =>
             {
                 ComboBox nameBox = AllControls(dlg).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle != ComboBoxStyle.DropDownList);
-                Button open = FindButton(dlg, "Open");
-                if (nameBox == null || open == null) { return false; }
+                Button open = dlg.AcceptButton as Button;
+                if (nameBox == null || open == null || AllControls(dlg).OfType<TreeView>().Any()) { return false; }
                 nameBox.Text = path;
                 marshal.BeginInvoke(new Action(open.PerformClick));
                 return true;
@@ -246,6 +265,20 @@ namespace EleInvoicePrint.Tests
         }
 
         /// <summary>
+        /// Closes what a failed test left open, so that the next test starts clean.
+        /// </summary>
+        public static void CloseDialogs()
+        {
+            Run(() =>
+            {
+                foreach (Form dlg in Dialogs().ToList())
+                {
+                    dlg.DialogResult = DialogResult.Cancel;
+                }
+            });
+        }
+
+        /// <summary>
         /// Waits until a condition, checked on the UI thread, holds.
         /// </summary>
         public static void Until(Func<bool> condition, string what, int timeoutMs = 30000)
@@ -253,7 +286,7 @@ namespace EleInvoicePrint.Tests
             DateTime end = DateTime.Now.AddMilliseconds(timeoutMs);
             while (!Run(condition))
             {
-                if (DateTime.Now > end) { throw new Exception("timed out waiting for " + what + "; open: " + string.Join(" | ", OpenDialogTexts())); }
+                if (DateTime.Now > end) { throw new Exception("timed out waiting for " + what + "; open: " + string.Join(" | ", OpenDialogTexts()) + TakeErrors()); }
                 Thread.Sleep(100);
             }
         }
