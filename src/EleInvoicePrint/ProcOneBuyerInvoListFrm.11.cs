@@ -354,17 +354,20 @@ namespace EleInvoicePrint
 
         private void skr_output_tb_KeyPress(object sender, KeyPressEventArgs e)
         {
-
+            timer2.Stop();
+            timer2.Start();
         }
 
         private void fhr_output_tb_KeyPress(object sender, KeyPressEventArgs e)
         {
-
+            timer2.Stop();
+            timer2.Start();
         }
 
         private void kpr_output_tb_KeyPress(object sender, KeyPressEventArgs e)
         {
-
+            timer2.Stop();
+            timer2.Start();
         }
 
         private void EnSplitSingleProdPriceOvLimitCb_MouseClick(object sender, MouseEventArgs e)

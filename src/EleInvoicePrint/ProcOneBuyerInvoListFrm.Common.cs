@@ -114,6 +114,9 @@ namespace EleInvoicePrint
             GoodsInfoDispLv.MouseDoubleClick += GoodsInfoDispLv_MouseDoubleClick;
 
             InitializeComponent();
+            FpxeValTb.KeyPress += ColNoCB_fpxeHs_KeyPress;
+            bmglSlvCb.KeyPress += bmgl_slv_tb_KeyPress;
+            ProdCodeDgvCb.Leave += ProdCodeDgvCb_Leave;
 
             BuyerInfoDispListBox.Font = gfmc_output_cb.Font;
             Controls.Add(BuyerInfoDispListBox);

@@ -16,13 +16,19 @@ namespace EleInvoicePrint.Tests
     {
         public ProcOneBuyerInvoListFrm Form;
 
-        public OneForm(string versionAnswer = "否")
+        /// <param name="seed">data the user already had: rows written into a new SysConf.db before the form opens</param>
+        public OneForm(string versionAnswer = "否", Action seed = null)
         {
             TestEnv.StartStandIn();
             Ui.TakeErrors();
             foreach (string file in new[] { SQLiteHelper.SysConfDbFullName, ProcOneBuyerInvoListFrm.SoftCfgXmlFullName, ProcOneBuyerInvoListFrm.NoticeFilePath })
             {
                 if (File.Exists(file)) { File.Delete(file); }
+            }
+            if (seed != null)
+            {
+                EleInvoiceListHelper.CreateSysDbHelper.CreateDbProc();
+                seed();
             }
             ProcOneBuyerInvoListFrm.fBatchQyCodeLoginState = false;
             ProcOneBuyerInvoListFrm.BatchQyCodeUserName = "";
@@ -43,6 +49,47 @@ namespace EleInvoicePrint.Tests
         {
             control.GetType().GetMethod(onEvent, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null, new[] { args == null ? typeof(EventArgs) : args.GetType() }, null)
                 .Invoke(control, new object[] { args ?? EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// Clicks a button, check box or radio button as the user's mouse would (Click, then MouseClick).
+        /// </summary>
+        public static void UserClick(Control control)
+        {
+            ShowPage(control);
+            if (control is Button) { ((Button)control).PerformClick(); return; }
+            Raise(control, "OnClick");
+            Raise(control, "OnMouseClick", LeftClick);
+        }
+
+        /// <summary>
+        /// Opens the tab page that holds a control, as the user does before using it.
+        /// </summary>
+        public static void ShowPage(Control control)
+        {
+            for (Control c = control; c != null; c = c.Parent)
+            {
+                TabPage page = c as TabPage;
+                if (page != null && page.Parent is TabControl) { ((TabControl)page.Parent).SelectedTab = page; }
+            }
+        }
+
+        /// <summary>
+        /// A node of the settings file, "" when absent.
+        /// </summary>
+        public static string Config(string node)
+        {
+            System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+            doc.Load(ProcOneBuyerInvoListFrm.SoftCfgXmlFullName);
+            System.Xml.XmlNode found = doc.SelectSingleNode("config/" + node);
+            return found == null ? "" : found.InnerText;
+        }
+
+        public static void Insert(string table, params string[] nameValues)
+        {
+            SliteMultItems[] items = new SliteMultItems[nameValues.Length / 2];
+            for (int i = 0; i < items.Length; i++) { items[i] = new SliteMultItems { name = nameValues[2 * i], val = nameValues[2 * i + 1] }; }
+            SQLiteHelper.SliteInsertNewVals(SQLiteHelper.SysConfDbFullName, table, items);
         }
 
         public static MouseEventArgs LeftClick
@@ -82,7 +129,7 @@ namespace EleInvoicePrint.Tests
         /// </summary>
         public string ImportList(string xlsPath, string endTextPart = "已导入")
         {
-            Ui.Pending pending = Ui.Begin(() => C<Button>("ImportExcelFileBtn").PerformClick());
+            Ui.Pending pending = Ui.Begin(() => UserClick(C<Button>("ImportExcelFileBtn")));
             Ui.Answer("请确认以下设定", "确定");
             Ui.ChooseFile(xlsPath);
             Ui.Wait(pending);
