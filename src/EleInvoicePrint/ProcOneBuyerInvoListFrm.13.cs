@@ -218,6 +218,7 @@ namespace EleInvoicePrint
                 ViewEleInvoImpResAutoChkBtn.Enabled = false;
 
                 DispRecCntPerPageCb.SelectedIndex = 0;
+                RecQryPara.DispRecCntPerPage = int.Parse(DispRecCntPerPageCb.Text);
             }
             else
             {

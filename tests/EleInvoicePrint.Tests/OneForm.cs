@@ -17,11 +17,12 @@ namespace EleInvoicePrint.Tests
         public ProcOneBuyerInvoListFrm Form;
 
         /// <param name="seed">data the user already had: rows written into a new SysConf.db before the form opens</param>
-        public OneForm(string versionAnswer = "否", Action seed = null)
+        /// <param name="again">a later start: SysConf.db and the settings file of the previous start stay</param>
+        public OneForm(string versionAnswer = "否", Action seed = null, bool again = false)
         {
             TestEnv.StartStandIn();
             Ui.TakeErrors();
-            foreach (string file in new[] { SQLiteHelper.SysConfDbFullName, ProcOneBuyerInvoListFrm.SoftCfgXmlFullName, ProcOneBuyerInvoListFrm.NoticeFilePath })
+            foreach (string file in again ? new string[0] : new[] { SQLiteHelper.SysConfDbFullName, ProcOneBuyerInvoListFrm.SoftCfgXmlFullName, ProcOneBuyerInvoListFrm.NoticeFilePath, ProcOneBuyerInvoListFrm.ErrLogFile })
             {
                 if (File.Exists(file)) { File.Delete(file); }
             }
@@ -34,7 +35,14 @@ namespace EleInvoicePrint.Tests
             ProcOneBuyerInvoListFrm.BatchQyCodeUserName = "";
             ProcOneBuyerInvoListFrm.BatchQyCodePsw = "";
             ProcOneBuyerInvoListFrm.fExistAuthMsg = false;
-            Ui.Do(() => { Form = new ProcOneBuyerInvoListFrm(); Form.Show(); }, "最新的税收分类编码版本号", versionAnswer);
+            if (versionAnswer == null)
+            {
+                Ui.Do(() => { Form = new ProcOneBuyerInvoListFrm(); Form.Show(); });
+            }
+            else
+            {
+                Ui.Do(() => { Form = new ProcOneBuyerInvoListFrm(); Form.Show(); }, "最新的税收分类编码版本号", versionAnswer);
+            }
         }
 
         public T C<T>(string name)
