@@ -51,7 +51,7 @@ namespace EleInvoicePrint
                 InvoProdListPrevDgv.Rows[RowIndex].Cells[1].Value = tmpStr = Regex.Replace(tmpStr, @"\s", " ");
                 if (!SkipGoodsInfoLenChkCb.Checked)
                 {
-                    ProdNameByteLen = Encoding.Default.GetByteCount(tmpStr);
+                    ProdNameByteLen = Encoding.GetEncoding("GBK").GetByteCount(tmpStr);
                     if (zzs_dzfp.Checked) ProdNameMaxByteLen = 90;
                     if (ProdNameByteLen > ProdNameMaxByteLen)
                     {
@@ -91,7 +91,7 @@ namespace EleInvoicePrint
                 InvoProdListPrevDgv.Rows[RowIndex].Cells[2].Value = tmpStr = Regex.Replace(tmpStr, @"\s", " ");
                 if (!SkipGoodsInfoLenChkCb.Checked)
                 {
-                    ProdNameByteLen = Encoding.Default.GetByteCount(tmpStr);
+                    ProdNameByteLen = Encoding.GetEncoding("GBK").GetByteCount(tmpStr);
                     if (ProdNameByteLen > 36)
                     {
                         rStr = "清单的第" + (RowIndex + 1).ToString() + "行的商品规格型号长度【" + ProdNameByteLen +

@@ -172,10 +172,9 @@ namespace EleInvoicePrint
                     InvoProdListPrevDgv.Rows[i].Cells[1].Value = CurText = Regex.Replace(CurText, "\\s", " ");
                     if (!SkipGoodsInfoLenChkCb.Checked)
                     {
-                        // Encoding.Default is the system ANSI code page. On a Chinese code page a
-                        // Chinese character counts as 2 bytes and an ASCII character as 1, which
-                        // matches the dialog's hint.
-                        nMoreBytesLen = Encoding.Default.GetByteCount(CurText);
+                        // Counted in GBK, as the invoicing software does: a Chinese character is 2
+                        // bytes and an ASCII character 1, which matches the dialog's hint.
+                        nMoreBytesLen = Encoding.GetEncoding("GBK").GetByteCount(CurText);
                         if (zzs_dzfp.Checked)
                             nFstVal = 90;
                         if (nMoreBytesLen > nFstVal)
@@ -234,7 +233,7 @@ namespace EleInvoicePrint
                     InvoProdListPrevDgv.Rows[i].Cells[2].Value = CurText = Regex.Replace(CurText, "\\s", " ");
                     if (!SkipGoodsInfoLenChkCb.Checked)
                     {
-                        nMoreBytesLen = Encoding.Default.GetByteCount(CurText);
+                        nMoreBytesLen = Encoding.GetEncoding("GBK").GetByteCount(CurText);
                         // The specification/model column (2) has a fixed limit of 36 bytes. It
                         // shares the ignore and auto-cut flags with the name column.
                         if (nMoreBytesLen > 36)

@@ -71,6 +71,7 @@ namespace EleInvoicePrint
             // This named mutex is created already owned; ret is false when another process has
             // created it. The static field keeps it referenced for the life of the process.
             mutex = new System.Threading.Mutex(true, Application.ProductName, out ret);
+            ret = ret && SingleInstance.IsFirst(Application.ProductName);
             if (!ret)
             {
                 MessageBox.Show("程序已经运行！", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);

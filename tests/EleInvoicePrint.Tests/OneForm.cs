@@ -135,13 +135,13 @@ namespace EleInvoicePrint.Tests
         /// Imports an Excel list through the home page's button, answering the confirmation and the file dialog.
         /// Returns the text of the message that ends the import.
         /// </summary>
-        public string ImportList(string xlsPath, string endTextPart = "已导入")
+        public string ImportList(string xlsPath, string endTextPart = "已导入", string endButton = "确定")
         {
             Ui.Pending pending = Ui.Begin(() => UserClick(C<Button>("ImportExcelFileBtn")));
             Ui.Answer("请确认以下设定", "确定");
             Ui.ChooseFile(xlsPath);
             Ui.Wait(pending);
-            return Ui.Answer(endTextPart, "确定", 60000);
+            return Ui.Answer(endTextPart, endButton, 60000);
         }
 
         public string Cell(int row, int col)

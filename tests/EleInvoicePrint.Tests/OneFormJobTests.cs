@@ -124,6 +124,22 @@ namespace EleInvoicePrint.Tests
             }
         }
 
+        [Fact]
+        public void J02_NameOver100GbkBytesIsCutOnRequest()
+        {
+            string fifty = new string('稻', 50);
+            using (OneForm one = new OneForm())
+            {
+                one.SetLimit("十万元版");
+                one.ImportList(List(
+                    new object[] { fifty, "", "吨", 1.0, 1.0, 1.0, 0.13, "1010101010000000000" },
+                    new object[] { fifty + "谷", "", "吨", 1.0, 1.0, 1.0, 0.13, "1010101010000000000" }), "第2行的商品名称长度【102个字节】超过100个字节", "自动截取");
+                Ui.Answer("已导入", "确定");
+                Assert.Equal(fifty, one.Cell(0, 1));
+                Assert.Equal(fifty, one.Cell(1, 1));
+            }
+        }
+
         private void LoginDialogAnswer(string user, string psw)
         {
             Ui.Until(() => Application.OpenForms.OfType<EleInvoiceListHelper.AutoGetTaxCodeForm>().Any(f => f.Visible), "the smart-coding login");

@@ -59,7 +59,9 @@ namespace EleInvoicePrint.Tests
             StandInPort = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
             standIn = Process.Start(new ProcessStartInfo("python3", "\"" + RepoFile("stubs/standin_server.py") + "\" " + StandInPort) { UseShellExecute = false });
-            AppDomain.CurrentDomain.ProcessExit += (s, e) => { try { standIn.Kill(); } catch (Exception) { } };
+            EventHandler stop = (s, e) => { try { standIn.Kill(); } catch (Exception) { } };
+            AppDomain.CurrentDomain.ProcessExit += stop;
+            AppDomain.CurrentDomain.DomainUnload += stop;
             for (int i = 0; i < 100; i++)
             {
                 try { using (new TcpClient("127.0.0.1", StandInPort)) { break; } }

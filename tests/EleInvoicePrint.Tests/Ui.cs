@@ -39,11 +39,14 @@ namespace EleInvoicePrint.Tests
             public Exception Error;
         }
 
+        private static bool stopping;
+
         private static void Start()
         {
             if (marshal != null) { return; }
             ManualResetEvent ready = new ManualResetEvent(false);
-            Thread thread = new Thread(() =>
+            Thread thread = null;
+            thread = new Thread(() =>
             {
                 marshal = new Control();
                 marshal.CreateControl();
@@ -51,8 +54,14 @@ namespace EleInvoicePrint.Tests
                 Application.ThreadException += (s, e) => { lock (Errors) { Errors.Add(e.Exception); } };
                 ready.Set();
                 // a form's code may end this thread's message loop (ExitThread); the loop goes on
-                while (true) { Application.Run(); }
+                while (!stopping) { Application.Run(); }
             });
+            // the runner unloads this domain at the end: the loop must end first, or the unload waits on it
+            AppDomain.CurrentDomain.DomainUnload += (s, e) =>
+            {
+                marshal.Invoke(new Action(() => { stopping = true; Application.ExitThread(); }));
+                thread.Join(5000);
+            };
             thread.SetApartmentState(ApartmentState.STA);
             thread.IsBackground = true;
             thread.Start();
