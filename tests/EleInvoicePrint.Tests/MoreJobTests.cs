@@ -78,19 +78,6 @@ namespace EleInvoicePrint.Tests
             }
         }
 
-        private static void Login(string user, string psw)
-        {
-            Ui.Until(() => Application.OpenForms.OfType<EleInvoiceListHelper.AutoGetTaxCodeForm>().Any(f => f.Visible), "the smart-coding login");
-            Ui.Run(() =>
-            {
-                Form login = Application.OpenForms.OfType<EleInvoiceListHelper.AutoGetTaxCodeForm>().First();
-                login.Controls.Find("userNameTb", false)[0].Text = user;
-                login.Controls.Find("pswTb", false)[0].Text = psw;
-            });
-            Ui.Answer("批量智能编码账号登录", "登 录");
-            Ui.Answer("登录成功", "确定");
-        }
-
         [Fact]
         public void J63_J69_SmartCodingAccountIsSavedEncryptedAndLogsInAtNextStart()
         {
@@ -100,7 +87,8 @@ namespace EleInvoicePrint.Tests
             {
                 Ui.Pending pending = Ui.Begin(() => OneForm.UserClick(one.C<CheckBox>("BatchQryCodeEnCb")));
                 Ui.Answer("批量智能编码功能为增值功能", "确定");
-                Login(user, "secret");
+                OneForm.SmartCodingLogin(user, "secret");
+                Ui.Answer("登录成功", "确定");
                 Ui.Wait(pending);
                 Ui.Run(() => OneForm.UserClick(one.C<CheckBox>("BatchQryCodeAutoLoginCb")));
             }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using NPOI.SS.UserModel;
@@ -142,6 +143,36 @@ namespace EleInvoicePrint.Tests
             Ui.ChooseFile(xlsPath);
             Ui.Wait(pending);
             return Ui.Answer(endTextPart, endButton, 60000);
+        }
+
+        /// <summary>
+        /// Fills in the smart-coding login dialog and clicks 登录.
+        /// </summary>
+        public static void SmartCodingLogin(string user, string psw)
+        {
+            Ui.Until(() => Application.OpenForms.OfType<EleInvoiceListHelper.AutoGetTaxCodeForm>().Any(f => f.Visible), "the smart-coding login");
+            Ui.Run(() =>
+            {
+                Form login = Application.OpenForms.OfType<EleInvoiceListHelper.AutoGetTaxCodeForm>().First();
+                login.Controls.Find("userNameTb", false)[0].Text = user;
+                login.Controls.Find("pswTb", false)[0].Text = psw;
+            });
+            Ui.Answer("批量智能编码账号登录", "登 录");
+        }
+
+        /// <summary>
+        /// Waits for the tax-code look-up pop-up and double-clicks its first row; returns how many rows it offered.
+        /// </summary>
+        public static int PickFirstCode()
+        {
+            Ui.Until(() => Application.OpenForms.OfType<QryFormHelper.FormQueryProdTaxCode>().Any(f => f.Visible), "the code lookup");
+            return Ui.Run(() =>
+            {
+                DataGridView found = (DataGridView)Application.OpenForms.OfType<QryFormHelper.FormQueryProdTaxCode>().First().Controls[0];
+                int rows = found.RowCount;
+                Raise(found, "OnCellDoubleClick", new DataGridViewCellEventArgs(0, 0));
+                return rows;
+            });
         }
 
         public string Cell(int row, int col)

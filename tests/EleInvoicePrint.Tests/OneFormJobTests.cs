@@ -140,18 +140,6 @@ namespace EleInvoicePrint.Tests
             }
         }
 
-        private void LoginDialogAnswer(string user, string psw)
-        {
-            Ui.Until(() => Application.OpenForms.OfType<EleInvoiceListHelper.AutoGetTaxCodeForm>().Any(f => f.Visible), "the smart-coding login");
-            Ui.Run(() =>
-            {
-                Form login = Application.OpenForms.OfType<EleInvoiceListHelper.AutoGetTaxCodeForm>().First();
-                login.Controls.Find("userNameTb", false)[0].Text = user;
-                login.Controls.Find("pswTb", false)[0].Text = psw;
-            });
-            Ui.Answer("批量智能编码账号登录", "登 录");
-        }
-
         [Fact]
         public void J03_SmartCodingFillsCodesWhenQuotaGranted()
         {
@@ -167,7 +155,7 @@ namespace EleInvoicePrint.Tests
                 Ui.ChooseFile(List(new object[] { "东北稻谷", "", "吨", 1.0, 113.0, 113.0, 0.13, "" }));
                 Ui.Wait(pending);
                 Ui.Answer("是否使用自动批量智能赋码功能", "是");
-                LoginDialogAnswer(user, "pw1");
+                OneForm.SmartCodingLogin(user, "pw1");
                 Assert.Contains("剩余智能编码次数：10", Ui.Answer("登录成功", "确定"));
                 Ui.Answer("已导入", "确定", 60000);
                 Assert.Equal("1010101010000000000", one.Cell(0, 8));
@@ -189,7 +177,7 @@ namespace EleInvoicePrint.Tests
                 Ui.ChooseFile(List(new object[] { "东北稻谷", "", "吨", 1.0, 113.0, 113.0, 0.13, "" }));
                 Ui.Wait(pending);
                 Ui.Answer("是否使用自动批量智能赋码功能", "是");
-                LoginDialogAnswer(user, "pw1");
+                OneForm.SmartCodingLogin(user, "pw1");
                 Assert.Contains("剩余智能编码次数：0", Ui.Answer("登录成功", "确定"));
                 Assert.Contains("剩余智能编码次数不足", Ui.Answer("智能编码失败", "确定"));
                 Ui.Answer("已导入并检查完成", "确定", 60000);
@@ -273,14 +261,7 @@ namespace EleInvoicePrint.Tests
                     grid.BeginEdit(true);
                     grid.EditingControl.Text = "1010101020";
                 });
-                Ui.Until(() => Application.OpenForms.OfType<QryFormHelper.FormQueryProdTaxCode>().Any(f => f.Visible), "the code lookup");
-                Ui.Run(() =>
-                {
-                    Form popup = Application.OpenForms.OfType<QryFormHelper.FormQueryProdTaxCode>().First();
-                    DataGridView res = (DataGridView)popup.Controls[0];
-                    Assert.Equal(1, res.RowCount);
-                    OneForm.Raise(res, "OnCellDoubleClick", new DataGridViewCellEventArgs(0, 0));
-                });
+                Assert.Equal(1, OneForm.PickFirstCode());
                 Assert.Equal("1010101020000000000", one.Cell(0, 8));
                 Assert.Equal("谷物", one.Cell(0, 0));
             }

@@ -195,8 +195,7 @@ namespace EleInvoicePrint.Tests
                     one.C<CheckBox>("SelDefaultProdCode_cb").Checked = true;
                     one.C<TextBox>("DefaultProdCode_tb").Text = "1010101030";
                 });
-                Ui.Until(() => Application.OpenForms.OfType<QryFormHelper.FormQueryProdTaxCode>().Any(f => f.Visible), "the code lookup");
-                Ui.Run(() => OneForm.Raise(Application.OpenForms.OfType<QryFormHelper.FormQueryProdTaxCode>().First().Controls[0], "OnCellDoubleClick", new DataGridViewCellEventArgs(0, 0)));
+                OneForm.PickFirstCode();
                 Assert.Equal("1010101030000000000", Ui.Run(() => one.C<TextBox>("DefaultProdCode_tb").Text));
                 Assert.Equal("谷物", Ui.Run(() => one.C<TextBox>("Ssflmc_lb").Text));
                 Save(one, "button11");
