@@ -391,7 +391,7 @@ namespace EleInvoicePrint
             args[6].name = "yhzclx";
             args[6].val = SpxxYhzclxCb.Text.Trim();
             args[7].name = "lslbs";
-            args[7].val = SpxxYhzclxCb.Text;
+            args[7].val = SpxxLsllxComb.Text;
 
 
             // The cached GoodsInfoDatTab is refreshed only after a successful insert. A refresh

@@ -199,6 +199,24 @@ namespace EleInvoicePrint.Tests
         }
 
         [Fact]
+        public void J42_ZeroRateProductKeepsItsZeroRateType()
+        {
+            using (OneForm one = new OneForm())
+            {
+                Ui.Run(() =>
+                {
+                    OneForm.ShowPage(one.C<Control>("bmgl_spmc_tb"));
+                    one.C<TextBox>("bmgl_spmc_tb").Text = "出口小麦";
+                    one.C<TextBox>("bmgl_spbm_tb").Text = "1010101020";
+                    one.C<ComboBox>("bmglSlvCb").SelectedItem = "0%";
+                    one.C<ComboBox>("SpxxLsllxComb").SelectedItem = "普通零税率";
+                });
+                Click(one, "AddProdTaxCodeBtn", "添加成功", "确定");
+                Assert.Equal("普通零税率", Table("spbm").Rows[0]["lslbs"]);
+            }
+        }
+
+        [Fact]
         public void J43_QueriesProductsPageByPage()
         {
             using (OneForm one = new OneForm(seed: () => SeedProducts(35)))
