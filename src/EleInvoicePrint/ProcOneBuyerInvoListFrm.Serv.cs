@@ -19,7 +19,10 @@ namespace EleInvoicePrint
             get { return System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString(); }
         }
 
-        private static string PostToServ(string page, Dictionary<string, string> form)
+        /// <summary>
+        /// 向服务器的页面提交表单，返回响应正文（公告、编码版本、智能编码、软件更新共用）
+        /// </summary>
+        internal static string PostToServ(string page, Dictionary<string, string> form)
         {
             string respHtml;
             MyHttpWebRequest.SendRequest(ServUrl + page, MyHttpWebRequest.EnumReqMethod.POST, form, new CookieContainer(),

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using System.Net;
-using HttpWebRequestHelper;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
@@ -11,8 +9,6 @@ namespace GetCodeFromServHelper
     /// </summary>
     public class GetCodeFromServ
     {
-        public const string ServUrl = "http://www.auth-server.example/PcSoft/";
-
         /// <summary>
         /// res: retcode（"0"成功，"5"失败不可继续）、retmsg（[{u_code, u_short_name}]或失败原因）、addmsg（剩余次数）
         /// </summary>
@@ -29,10 +25,7 @@ namespace GetCodeFromServHelper
 
         internal static JObject Post(string page, Dictionary<string, string> form)
         {
-            string respHtml;
-            MyHttpWebRequest.SendRequest(ServUrl + page, MyHttpWebRequest.EnumReqMethod.POST, form, new CookieContainer(),
-                "application/x-www-form-urlencoded; charset=utf-8", out respHtml);
-            return JObject.Parse(respHtml);
+            return JObject.Parse(EleInvoicePrint.ProcOneBuyerInvoListFrm.PostToServ(page, form));
         }
     }
 }

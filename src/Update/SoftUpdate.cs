@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Net;
 using System.Reflection;
-using HttpWebRequestHelper;
 
 namespace Update
 {
@@ -11,15 +9,10 @@ namespace Update
     /// </summary>
     public class SoftUpdate
     {
-        private const string VerUrl = "http://www.auth-server.example/PcSoft/GetNewVersion.php";
-
         public SoftUpdate(string exePath, string productName)
         {
             LoadFile = exePath;
-            string respHtml;
-            MyHttpWebRequest.SendRequest(VerUrl, MyHttpWebRequest.EnumReqMethod.POST, new Dictionary<string, string> { { "product", productName } },
-                new CookieContainer(), "application/x-www-form-urlencoded; charset=utf-8", out respHtml);
-            NewVerson = respHtml.Trim();
+            NewVerson = EleInvoicePrint.ProcOneBuyerInvoListFrm.PostToServ("GetNewVersion.php", new Dictionary<string, string> { { "product", productName } }).Trim();
             IsUpdate = new Version(NewVerson) > AssemblyName.GetAssemblyName(exePath).Version;
         }
 
