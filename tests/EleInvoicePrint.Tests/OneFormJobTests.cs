@@ -140,6 +140,21 @@ namespace EleInvoicePrint.Tests
             }
         }
 
+        /// <summary>
+        /// Imports a row whose code the local tables can't give, agrees to smart coding and logs in.
+        /// </summary>
+        private static void ImportNeedingSmartCoding(OneForm one, string user)
+        {
+            Ui.Run(() => one.C<CheckBox>("BatchQryCodeEnCb").Checked = true);
+            one.SetLimit("十万元版");
+            Ui.Pending pending = Ui.Begin(() => one.C<Button>("ImportExcelFileBtn").PerformClick());
+            Ui.Answer("请确认以下设定", "确定");
+            Ui.ChooseFile(List(new object[] { "东北稻谷", "", "吨", 1.0, 113.0, 113.0, 0.13, "" }));
+            Ui.Wait(pending);
+            Ui.Answer("是否使用自动批量智能赋码功能", "是");
+            OneForm.SmartCodingLogin(user, "pw1");
+        }
+
         [Fact]
         public void J03_SmartCodingFillsCodesWhenQuotaGranted()
         {
@@ -148,14 +163,7 @@ namespace EleInvoicePrint.Tests
             TestEnv.PostStandIn("/standin/grant", "user=" + user + "&psw=pw1&quota=10");
             using (OneForm one = new OneForm())
             {
-                Ui.Run(() => one.C<CheckBox>("BatchQryCodeEnCb").Checked = true);
-                one.SetLimit("十万元版");
-                Ui.Pending pending = Ui.Begin(() => one.C<Button>("ImportExcelFileBtn").PerformClick());
-                Ui.Answer("请确认以下设定", "确定");
-                Ui.ChooseFile(List(new object[] { "东北稻谷", "", "吨", 1.0, 113.0, 113.0, 0.13, "" }));
-                Ui.Wait(pending);
-                Ui.Answer("是否使用自动批量智能赋码功能", "是");
-                OneForm.SmartCodingLogin(user, "pw1");
+                ImportNeedingSmartCoding(one, user);
                 Assert.Contains("剩余智能编码次数：10", Ui.Answer("登录成功", "确定"));
                 Ui.Answer("已导入", "确定", 60000);
                 Assert.Equal("1010101010000000000", one.Cell(0, 8));
@@ -170,14 +178,7 @@ namespace EleInvoicePrint.Tests
             string user = "user" + Guid.NewGuid().ToString("N").Substring(0, 6);
             using (OneForm one = new OneForm())
             {
-                Ui.Run(() => one.C<CheckBox>("BatchQryCodeEnCb").Checked = true);
-                one.SetLimit("十万元版");
-                Ui.Pending pending = Ui.Begin(() => one.C<Button>("ImportExcelFileBtn").PerformClick());
-                Ui.Answer("请确认以下设定", "确定");
-                Ui.ChooseFile(List(new object[] { "东北稻谷", "", "吨", 1.0, 113.0, 113.0, 0.13, "" }));
-                Ui.Wait(pending);
-                Ui.Answer("是否使用自动批量智能赋码功能", "是");
-                OneForm.SmartCodingLogin(user, "pw1");
+                ImportNeedingSmartCoding(one, user);
                 Assert.Contains("剩余智能编码次数：0", Ui.Answer("登录成功", "确定"));
                 Assert.Contains("剩余智能编码次数不足", Ui.Answer("智能编码失败", "确定"));
                 Ui.Answer("已导入并检查完成", "确定", 60000);
