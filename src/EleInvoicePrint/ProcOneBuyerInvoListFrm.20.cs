@@ -515,7 +515,8 @@ namespace EleInvoicePrint
             int CPSaveCnt = 0; //商品编码总计保存数量变量
             int SaveFailCnt = 0; //商品编码保存失败计数变量
 
-            StartUserProdCodeOpTip("正在自动保存税收分类编码");
+            // This runs on the worker thread: the status strip is changed on the UI thread, which is laying it out at the same time.
+            Invoke(new Action(() => StartUserProdCodeOpTip("正在自动保存税收分类编码")));
             SQLiteUtil.SliteMultConds[] UpdateConds = new SQLiteUtil.SliteMultConds[2];// 更新条件
             for (int i = 0; i < UpdateConds.Length; i++)
             {
@@ -580,7 +581,7 @@ namespace EleInvoicePrint
             QryItems[1] = new SQLiteUtil.SliteMultItems();
             QryItems[1].name = "ggxh";
             QryItems[1].fFuzzyQuery = false;
-            ProcSetpTspb.Maximum = InvoProdListPrevDgv.RowCount;
+            Invoke(new Action(() => ProcSetpTspb.Maximum = InvoProdListPrevDgv.RowCount));
             string TmpGoodsName = string.Empty;
             string TmpGoodsFormat = string.Empty;
             string TmpGoodsTypeNum = string.Empty;
@@ -854,7 +855,7 @@ namespace EleInvoicePrint
                     SQLiteUtil.SQLiteHelper.SQLiteInsertDataBulkWay(SQLiteUtil.SQLiteHelper.SysConfDbFullName, "spbm", InsertDt);
                     if (InsertDt.Rows.Count > 0)
                     {
-                        OpTipsLabTssl.Text = "商品编码保存成功！";
+                        Invoke(new Action(() => OpTipsLabTssl.Text = "商品编码保存成功！"));
                     }
                 }
                 catch (Exception ex)
@@ -864,7 +865,7 @@ namespace EleInvoicePrint
             }
             else
             {
-                OpTipsLabTssl.Text = "商品编码已执行保存！";
+                Invoke(new Action(() => OpTipsLabTssl.Text = "商品编码已执行保存！"));
             }
 
             // Cancellation is requested at the end of the job.
