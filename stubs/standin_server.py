@@ -21,6 +21,8 @@ import csv
 import json
 import os
 import sys
+import threading
+import time
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
 from urllib.parse import urlsplit, parse_qs
 
@@ -108,5 +110,14 @@ class StandIn(BaseHTTPRequestHandler):
         sys.stderr.write("standin: " + (fmt % args) + "\n")
 
 
+def end_with_parent():
+    """Ends the stand-in when the process that started it is gone (a test host that crashed)."""
+    parent = os.getppid()
+    while os.getppid() == parent:
+        time.sleep(1)
+    os._exit(0)
+
+
 if __name__ == "__main__":
+    threading.Thread(target=end_with_parent, daemon=True).start()
     ThreadingHTTPServer(("127.0.0.1", int(sys.argv[1])), StandIn).serve_forever()

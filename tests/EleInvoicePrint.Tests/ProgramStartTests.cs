@@ -30,7 +30,7 @@ namespace EleInvoicePrint.Tests
                 if (withUpdater)
                 {
                     Process mcs = Process.Start(new ProcessStartInfo("mcs", "-nologo -out:\"" + Path.Combine(Dir, "AutoUpdate.exe") + "\" \"" + TestEnv.RepoFile("stubs/AutoUpdate.cs") + "\"") { UseShellExecute = false });
-                    mcs.WaitForExit();
+                    Assert.True(mcs.WaitForExit(120000));
                 }
             }
 

@@ -59,19 +59,28 @@ namespace EleInvoicePrint.Tests
             // the runner unloads this domain at the end: the loop must end first, or the unload waits on it
             AppDomain.CurrentDomain.DomainUnload += (s, e) =>
             {
-                marshal.Invoke(new Action(() => { stopping = true; Application.ExitThread(); }));
+                stopping = true;
+                marshal.BeginInvoke(new Action(Application.ExitThread));
                 thread.Join(5000);
             };
             thread.SetApartmentState(ApartmentState.STA);
             thread.IsBackground = true;
             thread.Start();
-            ready.WaitOne();
+            Assert.True(ready.WaitOne(60000), "the UI thread did not start");
         }
 
         public static T Run<T>(Func<T> func)
         {
             Start();
-            return (T)marshal.Invoke(func);
+            T result = default(T);
+            Pending call = Begin(() => { result = func(); });
+            if (!call.Done.WaitOne(120000))
+            {
+                // the UI thread is held, and every later test would wait on it: the run ends here
+                Environment.FailFast("the UI thread did not take a call in 2 minutes");
+            }
+            if (call.Error != null) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(call.Error).Throw(); }
+            return result;
         }
 
         public static void Run(Action action)
