@@ -45,8 +45,7 @@ namespace EleInvoicePrint.Tests
         {
             if (marshal != null) { return; }
             ManualResetEvent ready = new ManualResetEvent(false);
-            Thread thread = null;
-            thread = new Thread(() =>
+            Thread thread = new Thread(() =>
             {
                 marshal = new Control();
                 marshal.CreateControl();
