@@ -408,7 +408,7 @@ namespace EleInvoicePrint
         /// The timer is stopped while checking so a slow key probe cannot overlap the next tick. It
         /// is restarted at the end, except on the early return below.
         /// </summary>
-        private void ChkUsbKeyTimer_Tick(object sender, EventArgs e)
+        internal static void ChkUsbKey(Form owner, Timer ChkUsbKeyTimer)
         {
             bool fFindUsbKey = false;
             System.Int16 rc, i;
@@ -430,7 +430,7 @@ namespace EleInvoicePrint
             {
                 if (fFindUsbKey == false)
                 {
-                    MessageBoxEx.Show(this, "未检测到加密锁！", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBoxEx.Show(owner, "未检测到加密锁！", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     Environment.Exit(0);
                 }
             }
@@ -447,7 +447,7 @@ namespace EleInvoicePrint
                         if (template == "FFFFFFFFFFFFFFFF")
                         {
                             fUsbKeyAuthInValid = true;
-                            MessageBoxEx.Show(this, "软件检测到电脑已插入加密锁，但加密锁授权信息已作废！\r\n如有疑问请咨询软件服务人员！",
+                            MessageBoxEx.Show(owner, "软件检测到电脑已插入加密锁，但加密锁授权信息已作废！\r\n如有疑问请咨询软件服务人员！",
                                 "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         }
                         else
@@ -484,7 +484,7 @@ namespace EleInvoicePrint
                                     mRes = mSoftkey.GetProduceDate(ref mStrProDate, DevicePath);
                                     if (mRes != 0)
                                     {
-                                        MessageBoxEx.Show(this, "获取加密锁短ID错误。", "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                        MessageBoxEx.Show(owner, "获取加密锁短ID错误。", "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                     }
                                     // When the key's serial equals the second field of the
                                     // decrypted text, the app restarts. The mutex is closed first

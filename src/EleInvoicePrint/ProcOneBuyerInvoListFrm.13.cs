@@ -633,7 +633,7 @@ namespace EleInvoicePrint
         /// Creates the authInfo table and seeds its only row. Returns true without writing anything
         /// if the table already exists, so an existing row is never reset.
         /// </summary>
-        bool CreatAuthDataTal()
+        internal static bool CreatAuthDataTal(Form owner)
         {
             bool fRet = false;
 
@@ -671,7 +671,7 @@ namespace EleInvoicePrint
             }
             catch (Exception ex)
             {
-                MessageBoxEx.Show(this, "系统初始化出错！\r\n" + ex.Message, "初始化提示", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                MessageBoxEx.Show(owner, "系统初始化出错！\r\n" + ex.Message, "初始化提示", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 // Any exception here closes the application, and the method still returns false.
                 Application.Exit();
             }

@@ -731,9 +731,17 @@ namespace EleInvoicePrint
         }
         private void BakupDbBtn_Click(object sender, EventArgs e)
         {
+            BakupDb(this);
+        }
+
+        /// <summary>
+        /// 数据库备份，两个主窗体共用
+        /// </summary>
+        internal static void BakupDb(Form owner)
+        {
             // 备份本地 rec 数据库文件
             string TargetPath = "";
-            TargetPath = this.SelectPath("请选择数据库备份路径");
+            TargetPath = SelectPath(owner, "请选择数据库备份路径");
             if (TargetPath.Trim().Length > 0)
             {
                 TargetPath = TargetPath.Trim();
@@ -752,28 +760,36 @@ namespace EleInvoicePrint
             }
             catch (System.Exception ex)
             {
-                MessageBoxExHelper.MessageBoxEx.Show(this, "备份失败！\r\n" + ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBoxExHelper.MessageBoxEx.Show(owner, "备份失败！\r\n" + ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
             if (fStatus)
             {
-                MessageBoxExHelper.MessageBoxEx.Show(this, "备份成功！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBoxExHelper.MessageBoxEx.Show(owner, "备份成功！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             else
             {
-                MessageBoxExHelper.MessageBoxEx.Show(this, "备份失败！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBoxExHelper.MessageBoxEx.Show(owner, "备份失败！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
 
         private void RecoveryDbBtn_Click(object sender, EventArgs e)
         {
-            if (MessageBoxExHelper.MessageBoxEx.Show(this, "恢复数据库操作为不可逆操作，确定要恢复？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+            RecoveryDb(this);
+        }
+
+        /// <summary>
+        /// 数据库还原，两个主窗体共用
+        /// </summary>
+        internal static void RecoveryDb(Form owner)
+        {
+            if (MessageBoxExHelper.MessageBoxEx.Show(owner, "恢复数据库操作为不可逆操作，确定要恢复？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
             {
                 return;
             }
             String tmpStr_filter = "";
             tmpStr_filter = "数据库备份文件|*.rec";
-            String sYSConfDbFullPath = this.SelectFile("选择数据库文件", tmpStr_filter);
+            String sYSConfDbFullPath = SelectFile(owner, "选择数据库文件", tmpStr_filter);
             if (sYSConfDbFullPath.Equals(String.Empty))
             {
                 return;
@@ -791,7 +807,7 @@ namespace EleInvoicePrint
             }
             if (fStatus)
             {
-                MessageBoxExHelper.MessageBoxEx.Show(this, "操作成功,软件即将自动重启！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBoxExHelper.MessageBoxEx.Show(owner, "操作成功,软件即将自动重启！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 // After a successful restore, the app restarts so every cached table reloads from
                 // the restored file. The single-instance mutex is closed first so the new process
                 // can start.
@@ -801,7 +817,7 @@ namespace EleInvoicePrint
             }
             else
             {
-                MessageBoxExHelper.MessageBoxEx.Show(this, "操作失败！" + extErrMsg, "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBoxExHelper.MessageBoxEx.Show(owner, "操作失败！" + extErrMsg, "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
     }

@@ -420,8 +420,16 @@ namespace EleInvoicePrint
         /// <param name="e"></param>
         private void SysCfgBakBtn_Click(object sender, EventArgs e)
         {
+            SysCfgBak(this);
+        }
+
+        /// <summary>
+        /// 系统配置备份，两个主窗体共用
+        /// </summary>
+        internal static void SysCfgBak(Form owner)
+        {
             String saveFile = "";
-            saveFile = SelectPath("请选择系统配置备份路径");
+            saveFile = SelectPath(owner, "请选择系统配置备份路径");
             if (saveFile.Trim().Length > 0)
             {
                 saveFile = saveFile.Trim();
@@ -438,24 +446,32 @@ namespace EleInvoicePrint
                 File.Copy(SoftCfgXmlFullName, bakFullName);
                 if (File.Exists(bakFullName))
                 {
-                    MessageBoxEx.Show(this, "备份成功！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBoxEx.Show(owner, "备份成功！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
                 else
                 {
-                    MessageBoxEx.Show(this, "备份失败！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    MessageBoxEx.Show(owner, "备份失败！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
             }
             catch (Exception ex)
             {
-                MessageBoxEx.Show(this, "备份失败！\r\n" + ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBoxEx.Show(owner, "备份失败！\r\n" + ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 
         private void SysCfgRestoreBtn_Click(object sender, EventArgs e)
         {
+            SysCfgRestore(this);
+        }
+
+        /// <summary>
+        /// 系统配置还原，两个主窗体共用
+        /// </summary>
+        internal static void SysCfgRestore(Form owner)
+        {
             String fileType = "";
             fileType = "系统配置备份文件|*.bak";
-            String saveFile = SelectFile("选择系统配置备份文件", fileType);
+            String saveFile = SelectFile(owner, "选择系统配置备份文件", fileType);
             if (saveFile.Equals(string.Empty))
             {
                 return;
@@ -468,19 +484,19 @@ namespace EleInvoicePrint
                 File.Copy(saveFile, SoftCfgXmlFullName, true);
                 if (File.Exists(SoftCfgXmlFullName))
                 {
-                    MessageBoxEx.Show(this, "还原成功，软件将自动重启加载新的配置文件！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBoxEx.Show(owner, "还原成功，软件将自动重启加载新的配置文件！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     Application.ExitThread();
                     Program.mutex.Close();
                     Application.Restart();
                 }
                 else
                 {
-                    MessageBoxEx.Show(this, "还原失败！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    MessageBoxEx.Show(owner, "还原失败！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
             }
             catch (Exception ex)
             {
-                MessageBoxEx.Show(this, "还原失败！\r\n" + ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBoxEx.Show(owner, "还原失败！\r\n" + ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 
@@ -514,6 +530,14 @@ namespace EleInvoicePrint
         }
 
         private void CheckUpdateBtn_Click(object sender, EventArgs e)
+        {
+            CheckUpdate();
+        }
+
+        /// <summary>
+        /// 检查更新，两个主窗体共用
+        /// </summary>
+        internal static void CheckUpdate()
         {
             if (Program.CheckUpdateLoad(true))
             {

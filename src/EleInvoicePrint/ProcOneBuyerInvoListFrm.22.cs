@@ -101,7 +101,7 @@ namespace EleInvoicePrint
         public static string AuthInfoBakFile = AuthFileBakPath + "Faib.dll";
 
         #region 公告读取变量
-        private static int NoticeTipsFlashDly = 0;
+        internal static int NoticeTipsFlashDly = 0;
         public static string NoticeFilePath = AppDomain.CurrentDomain.BaseDirectory + "notice.xml";
         public static string ErrLogFile = AppDomain.CurrentDomain.BaseDirectory + "log.txt";
         #endregion
@@ -127,7 +127,7 @@ namespace EleInvoicePrint
         }
 
         //为了兼容老版本手动输入区域
-        private struct ImpSpYhzcLsllxStruct
+        internal struct ImpSpYhzcLsllxStruct
         {
             /// <summary>
             /// These start empty and are static, so whatever value is set last is shared by every
@@ -158,7 +158,7 @@ namespace EleInvoicePrint
         /// </summary>
         public static ushort RemainBatchQyCodeCnt = 0;
 
-        private enum EnumInvoOutMode
+        internal enum EnumInvoOutMode
         {
             /// <summary>
             /// The explicit values 0 and 1 keep the mode numbers fixed if members are reordered.
@@ -171,7 +171,7 @@ namespace EleInvoicePrint
 
 
         // 商品清单检查结果
-        private struct ProdListChkResStruct
+        internal struct ProdListChkResStruct
         {
             /// <summary>
             /// Every flag defaults to false, so a newly created result reports no errors until a
@@ -195,7 +195,7 @@ namespace EleInvoicePrint
         }
 
         // 检查票清单存储查找商品分类编码的对象
-        private enum QryProdClassCodeObjEnum
+        internal enum QryProdClassCodeObjEnum
         {
             /// <summary>
             /// NULL is the first member (value 0), so it is the default of an unset field of this
@@ -210,7 +210,7 @@ namespace EleInvoicePrint
 
 
         #region 分页参数
-        private class RecQryPara
+        internal class RecQryPara
         {
             /// <summary>
             /// The paging state is static and shared by every form instance; counters start at 0

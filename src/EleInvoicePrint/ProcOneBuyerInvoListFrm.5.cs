@@ -235,6 +235,74 @@ namespace EleInvoicePrint
         // 导入文件处理
         private void ImpBuyerInfoFileProc(String prodCodeFile)
         {
+            int RepeateProdCnt;
+            int InputOkNum = ImpBuyerInfoFile(this, ProcSetpTspb, OpTipsLabTssl, UserProdCodeOpTips, prodCodeFile, out RepeateProdCnt);
+            if (InputOkNum < 0)
+            {
+                return;
+            }
+            // A summary is shown whenever anything was inserted or skipped. Only when both counts
+            // are zero is the file reported as having no usable data.
+            if (InputOkNum > 0 || RepeateProdCnt > 0)
+            {
+                if (InputOkNum > 0)
+                {
+                    //重新加载购买方货名称
+                    try
+                    {
+                        // The combo box is rebuilt from the database. The empty first item lets no
+                        // buyer be chosen.
+                        this.gfmc_output_cb.Items.Clear();
+                        this.gfmc_output_cb.Items.Add("");
+                        this.BuyerInfoDatTab =
+                            SQLiteHelper.SliteGetTabAllRecord(SQLiteHelper.SysConfDbFullName, "gfxx");
+                        if (BuyerInfoDatTab != null)
+                        {
+                            this.ProcSetpTspb.Maximum = BuyerInfoDatTab.Rows.Count;
+                            ProcSetpTspb.Value = ProcSetpTspb.Minimum = 0;
+                            ProcSetpTspb.Visible = true;
+                            if (BuyerInfoDatTab.Rows.Count > 0)
+                            {
+                                for (int i = 0; i < BuyerInfoDatTab.Rows.Count; i++)
+                                {
+                                    this.ProcSetpTspb.Value += 1;
+                                    // Column 2 of gfxx is the name and column 1 is gfjp, matching
+                                    // the "gfjp|gfmc" entry form.
+                                    this.gfmc_output_cb.Items.Add(BuyerInfoDatTab.Rows[i][2].ToString());
+                                    gfjp_output_tb.AutoCompleteCustomSource.Add(BuyerInfoDatTab.Rows[i][1] + "|" +
+                                                                                BuyerInfoDatTab.Rows[i][2]); //加载自动填充信息
+                                }
+
+                                gfjp_output_tb.AutoCompleteSource = AutoCompleteSource.CustomSource;
+                            }
+
+                            this.ProcSetpTspb.Visible = false;
+                        }
+                    }
+                    catch
+                    {
+                    }
+
+                    this.gfmc_output_cb.Refresh();
+                }
+
+                MessageBoxEx.Show(this,
+                    "成功导入" + InputOkNum + "条数据！\r\n跳过重复数据" + RepeateProdCnt + "条！", "提示",
+                    MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+            else
+            {
+                MessageBoxEx.Show(this, "文件没有符合条件的数据！",
+                    "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+        }
+
+        /// <summary>
+        /// 导入客户编码文件（TXT/XML/Excel）到gfxx表，返回成功导入的条数（出错时为-1），两个主窗体共用
+        /// </summary>
+        internal static int ImpBuyerInfoFile(Form owner, ToolStripProgressBar ProcSetpTspb, ToolStripStatusLabel OpTipsLabTssl, ToolStripStatusLabel UserProdCodeOpTips, String prodCodeFile, out int repeateCnt)
+        {
+            repeateCnt = 0;
             int InputOkNum = 0;
             int RepeateProdCnt = 0;
             DataTable InsertCustomerDt = new DataTable();
@@ -280,7 +348,7 @@ namespace EleInvoicePrint
                     }
                     catch
                     {
-                        MessageBoxEx.Show(this, "导入出错！",
+                        MessageBoxEx.Show(owner, "导入出错！",
                             "导入提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
                     finally
@@ -290,7 +358,7 @@ namespace EleInvoicePrint
                     }
                 }
                 // 执行数据导入过程
-                if (this.ProcSetpTspb.Maximum > 0)
+                if (ProcSetpTspb.Maximum > 0)
                 {
                     StreamReader sr = new StreamReader(prodCodeFile, FileEncoding.EncodingType.GetType(prodCodeFile));
                     String RowItem = String.Empty;
@@ -303,7 +371,7 @@ namespace EleInvoicePrint
                             // ArgumentOutOfRangeException, so the increment stops at Maximum.
                             if (ProcSetpTspb.Value < ProcSetpTspb.Maximum)
                             {
-                                this.ProcSetpTspb.Value += 1;
+                                ProcSetpTspb.Value += 1;
                             }
                             // The import runs on the UI thread. DoEvents lets the progress bar
                             // repaint. The 3 ms sleep adds about 3 s per 1000 lines.
@@ -366,7 +434,7 @@ namespace EleInvoicePrint
                                     // progress bar has reached its maximum. Failing on a batch
                                     // returns at once, so earlier batches stay inserted and no
                                     // summary is shown.
-                                    if (No == 500 || ProcSetpTspb.Value == this.ProcSetpTspb.Maximum)
+                                    if (No == 500 || ProcSetpTspb.Value == ProcSetpTspb.Maximum)
                                     {
                                         No = 0;
                                         try
@@ -379,10 +447,10 @@ namespace EleInvoicePrint
                                         }
                                         catch (Exception ex)
                                         {
-                                            MessageBoxEx.Show(this, "导入出错！\r\n" + ex.Message,
+                                            MessageBoxEx.Show(owner, "导入出错！\r\n" + ex.Message,
                                                 "导入提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                                            this.ProcSetpTspb.Visible = false;
-                                            return;
+                                            ProcSetpTspb.Visible = false;
+                                            return -1;
                                         }
                                     }
                                 }
@@ -401,7 +469,7 @@ namespace EleInvoicePrint
                     }
                     catch
                     {
-                        MessageBoxEx.Show(this, "导入出错！",
+                        MessageBoxEx.Show(owner, "导入出错！",
                             "导入提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
                     finally
@@ -435,10 +503,10 @@ namespace EleInvoicePrint
 
                     if (string.IsNullOrEmpty(readTxt))
                     {
-                        MessageBoxEx.Show(this, "导入出错！\r\n" + ex.Message,
+                        MessageBoxEx.Show(owner, "导入出错！\r\n" + ex.Message,
                             "导入提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         ProcSetpTspb.Visible = false;
-                        return;
+                        return -1;
                     }
 
                     try
@@ -447,10 +515,10 @@ namespace EleInvoicePrint
                     }
                     catch (Exception ex2)
                     {
-                        MessageBoxEx.Show(this, "导入出错！\r\n" + ex2.Message,
+                        MessageBoxEx.Show(owner, "导入出错！\r\n" + ex2.Message,
                             "导入提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         ProcSetpTspb.Visible = false;
-                        return;
+                        return -1;
                     }
                 }
                 var XmlNodeList = XmlDt.SelectNodes("Data/KHXX/Row");
@@ -463,12 +531,12 @@ namespace EleInvoicePrint
                 String gKhhji = string.Empty;
                 if (XmlNodeList != null)
                 {
-                    this.ProcSetpTspb.Maximum = XmlNodeList.Count;
+                    ProcSetpTspb.Maximum = XmlNodeList.Count;
                     ProcSetpTspb.Value = ProcSetpTspb.Minimum = 0;
                     ProcSetpTspb.Visible = true;
                     for (int f = 0; f < XmlNodeList.Count; f++)
                     {
-                        this.ProcSetpTspb.Value += 1;
+                        ProcSetpTspb.Value += 1;
                         System.Windows.Forms.Application.DoEvents();
                         System.Threading.Thread.Sleep(3);
                         XmlNode SubNote = XmlNodeList.Item(f);
@@ -540,7 +608,7 @@ namespace EleInvoicePrint
                             ++No;
                             // XML rows are flushed in batches of 500, or when the progress bar
                             // reaches its maximum, which happens on the last node.
-                            if (No == 500 || ProcSetpTspb.Value == this.ProcSetpTspb.Maximum)
+                            if (No == 500 || ProcSetpTspb.Value == ProcSetpTspb.Maximum)
                             {
                                 No = 0;
                                 try
@@ -552,10 +620,10 @@ namespace EleInvoicePrint
                                 }
                                 catch (Exception ex)
                                 {
-                                    MessageBoxEx.Show(this, "导入出错！\r\n" + ex.Message,
+                                    MessageBoxEx.Show(owner, "导入出错！\r\n" + ex.Message,
                                         "导入提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                                    this.ProcSetpTspb.Visible = false;
-                                    return;
+                                    ProcSetpTspb.Visible = false;
+                                    return -1;
                                 }
                             }
                         }
@@ -574,7 +642,7 @@ namespace EleInvoicePrint
                         }
                         catch
                         {
-                            MessageBoxEx.Show(this, "导入出错！",
+                            MessageBoxEx.Show(owner, "导入出错！",
                                 "导入提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         }
                     }
@@ -583,8 +651,8 @@ namespace EleInvoicePrint
                 {
                     // SelectNodes returns null only when nothing matched the path structure, so
                     // the file is reported as unrecognised.
-                    StopUserProdCodeOpeTis();
-                    MessageBoxEx.Show(this, "软件无法识别选择的XML格式文件内容格式！\r\n请尝试以其他方式导入！",
+                    StopUserProdCodeOpeTis(UserProdCodeOpTips);
+                    MessageBoxEx.Show(owner, "软件无法识别选择的XML格式文件内容格式！\r\n请尝试以其他方式导入！",
                         "导入提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
@@ -614,9 +682,9 @@ namespace EleInvoicePrint
                 }
                 catch (Exception ex)
                 {
-                    MessageBoxEx.Show(this, ex.Message, "导入提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBoxEx.Show(owner, ex.Message, "导入提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     OpTipsLabTssl.Text = "";
-                    return;
+                    return -1;
                 }
 
                 DataTable dt = new DataTable();
@@ -625,7 +693,7 @@ namespace EleInvoicePrint
                     // All Excel work runs inside the loading callback. A return in it only leaves
                     // the callback, and the summary below still runs with the counts reached so
                     // far.
-                    Loading.LoadingHelper.ShowLoading("正在导入数据...", this, o =>
+                    Loading.LoadingHelper.ShowLoading("正在导入数据...", owner, o =>
                     {
                         dt = myexcel.ExcelToTable(prodCodeFile);
                         int tmpColIdx = 0;
@@ -633,7 +701,7 @@ namespace EleInvoicePrint
                         {
                             if (!dt.Columns[tmpColIdx].ColumnName.Trim().Equals(item.Value))
                             {
-                                MessageBoxEx.Show(this,
+                                MessageBoxEx.Show(owner,
                                     "选择的Excel数据格式不对！\r\n" + item.Key + "列的表头名称与要求的表头名称不符！\r\n导入要求的“" + item.Key +
                                     "”列名称为“" + item.Value + "”！\r\n所选的Excel文件“" + item.Key + "”列名称为“" +
                                     dt.Columns[tmpColIdx].ColumnName + "”\r\n请确认！", "导入失败", MessageBoxButtons.OK,
@@ -678,7 +746,7 @@ namespace EleInvoicePrint
                                 InsertCustomerDt.Rows[No][4] = dt.Rows[i][3].ToString().Trim();
                                 ++No;
                                 // Excel rows are flushed in batches of 100.
-                                if (No == 100 || ProcSetpTspb.Value == this.ProcSetpTspb.Maximum)
+                                if (No == 100 || ProcSetpTspb.Value == ProcSetpTspb.Maximum)
                                 {
                                     No = 0;
                                     try
@@ -690,9 +758,9 @@ namespace EleInvoicePrint
                                     }
                                     catch (Exception ex)
                                     {
-                                        MessageBoxEx.Show(this, "导入出错！\r\n" + ex.Message,
+                                        MessageBoxEx.Show(owner, "导入出错！\r\n" + ex.Message,
                                             "导入提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                                        this.ProcSetpTspb.Visible = false;
+                                        ProcSetpTspb.Visible = false;
                                         dt.Dispose();
                                         myexcel.Dispose();
                                         return;
@@ -714,7 +782,7 @@ namespace EleInvoicePrint
                 }
                 catch (Exception ex)
                 {
-                    MessageBoxEx.Show(this, "导入失败\r\n" + ex.Message, "导入提示", MessageBoxButtons.OK,
+                    MessageBoxEx.Show(owner, "导入失败\r\n" + ex.Message, "导入提示", MessageBoxButtons.OK,
                         MessageBoxIcon.Error);
                 }
                 finally
@@ -724,61 +792,9 @@ namespace EleInvoicePrint
                 }
             }
 
-            this.ProcSetpTspb.Visible = false;
-            // A summary is shown whenever anything was inserted or skipped. Only when both counts
-            // are zero is the file reported as having no usable data.
-            if (InputOkNum > 0 || RepeateProdCnt > 0)
-            {
-                if (InputOkNum > 0)
-                {
-                    //重新加载购买方货名称
-                    try
-                    {
-                        // The combo box is rebuilt from the database. The empty first item lets no
-                        // buyer be chosen.
-                        this.gfmc_output_cb.Items.Clear();
-                        this.gfmc_output_cb.Items.Add("");
-                        this.BuyerInfoDatTab =
-                            SQLiteHelper.SliteGetTabAllRecord(SQLiteHelper.SysConfDbFullName, "gfxx");
-                        if (BuyerInfoDatTab != null)
-                        {
-                            this.ProcSetpTspb.Maximum = BuyerInfoDatTab.Rows.Count;
-                            ProcSetpTspb.Value = ProcSetpTspb.Minimum = 0;
-                            ProcSetpTspb.Visible = true;
-                            if (BuyerInfoDatTab.Rows.Count > 0)
-                            {
-                                for (int i = 0; i < BuyerInfoDatTab.Rows.Count; i++)
-                                {
-                                    this.ProcSetpTspb.Value += 1;
-                                    // Column 2 of gfxx is the name and column 1 is gfjp, matching
-                                    // the "gfjp|gfmc" entry form.
-                                    this.gfmc_output_cb.Items.Add(BuyerInfoDatTab.Rows[i][2].ToString());
-                                    gfjp_output_tb.AutoCompleteCustomSource.Add(BuyerInfoDatTab.Rows[i][1] + "|" +
-                                                                                BuyerInfoDatTab.Rows[i][2]); //加载自动填充信息
-                                }
-
-                                gfjp_output_tb.AutoCompleteSource = AutoCompleteSource.CustomSource;
-                            }
-
-                            this.ProcSetpTspb.Visible = false;
-                        }
-                    }
-                    catch
-                    {
-                    }
-
-                    this.gfmc_output_cb.Refresh();
-                }
-
-                MessageBoxEx.Show(this,
-                    "成功导入" + InputOkNum + "条数据！\r\n跳过重复数据" + RepeateProdCnt + "条！", "提示",
-                    MessageBoxButtons.OK, MessageBoxIcon.Information);
-            }
-            else
-            {
-                MessageBoxEx.Show(this, "文件没有符合条件的数据！",
-                    "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-            }
+            ProcSetpTspb.Visible = false;
+            repeateCnt = RepeateProdCnt;
+            return InputOkNum;
         }
     }
 

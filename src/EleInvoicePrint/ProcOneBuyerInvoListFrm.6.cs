@@ -29,6 +29,14 @@ namespace EleInvoicePrint
         /// </summary>
         private void button15_Click(object sender, EventArgs e)
         {
+            ExportBuyerCodeFile(this);
+        }
+
+        /// <summary>
+        /// 客户编码导出（TXT或XML格式），两个主窗体共用
+        /// </summary>
+        internal static void ExportBuyerCodeFile(Form owner)
+        {
             System.Data.DataTable buyerInfoDt = new System.Data.DataTable();
             try
             {
@@ -36,7 +44,7 @@ namespace EleInvoicePrint
             }
             catch (System.Exception ex)
             {
-                MessageBoxEx.Show(this, "查询异常！\r\n" + ex.Message.ToString(), "提示",
+                MessageBoxEx.Show(owner, "查询异常！\r\n" + ex.Message.ToString(), "提示",
                            MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
@@ -46,13 +54,13 @@ namespace EleInvoicePrint
             {
                 string strOut = string.Empty;                                             
                 //选择导出路径
-                string folderPath = SelectPath("选择导出路径");
+                string folderPath = SelectPath(owner, "选择导出路径");
                 // An empty path means the folder dialog was cancelled.
                 if (folderPath.Equals(string.Empty)) return;
                
                 // The two custom captions map to Yes and No, so Yes means TXT and No means XML.
                 // Cancel aborts before anything is written.
-                DialogResult dResult = MessageBoxEx.Show(this, "请选择导出的客户编码文件格式！\r\n说明：\r\n1、航天信息金税盘选择TXT格式；\r\n2、百旺税控盘和税务Ukey选择XML格式。","提示",MessageBoxButtons.YesNoCancel,MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, new string[] { "TXT格式", "XML格式" });
+                DialogResult dResult = MessageBoxEx.Show(owner, "请选择导出的客户编码文件格式！\r\n说明：\r\n1、航天信息金税盘选择TXT格式；\r\n2、百旺税控盘和税务Ukey选择XML格式。","提示",MessageBoxButtons.YesNoCancel,MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, new string[] { "TXT格式", "XML格式" });
                 if (dResult == DialogResult.Cancel) return;
                 else if (dResult == DialogResult.No)
                 {
@@ -171,12 +179,12 @@ namespace EleInvoicePrint
                        
                         string s = fExistAuthMsg ? "" : "\r\n注意：\r\n当前操作仅导出部分客户编码信息；\r\n如需要导出全部的客户编码信息，请咨询软件服务人员！";
                         
-                        MessageBoxEx.Show(this, "导出成功！" + s , "提示",
+                        MessageBoxEx.Show(owner, "导出成功！" + s , "提示",
                            MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }
                     catch (Exception eeee)
                     {
-                        MessageBoxEx.Show(this, "导出出错！\r\n" + eeee.Message, "提示",
+                        MessageBoxEx.Show(owner, "导出出错！\r\n" + eeee.Message, "提示",
                          MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
@@ -209,12 +217,12 @@ namespace EleInvoicePrint
                             // so the file ends with a blank line.
                             customerSWInfo.WriteLine(strOut);
                             string s = fExistAuthMsg ? "" : "\r\n注意：\r\n当前操作仅导出部分客户编码信息;\r\n如需要导出全部的客户编码信息，请咨询软件服务人员！";
-                            MessageBoxEx.Show(this, "导出成功！" + s, "提示",
+                            MessageBoxEx.Show(owner, "导出成功！" + s, "提示",
                            MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         }
                         catch (System.Exception es)
                         {
-                            MessageBoxEx.Show(this, "导出失败\r\n" + es.Message, "错误提示",
+                            MessageBoxEx.Show(owner, "导出失败\r\n" + es.Message, "错误提示",
                             MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
                         finally
@@ -226,7 +234,7 @@ namespace EleInvoicePrint
             }
             else
             {
-                MessageBoxEx.Show(this, "导出失败\r\n系统中没有有效的客户编码数据！", "错误提示",
+                MessageBoxEx.Show(owner, "导出失败\r\n系统中没有有效的客户编码数据！", "错误提示",
                    MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }

@@ -21,6 +21,14 @@ namespace EleInvoicePrint
         /// <param name="e"></param>
         public void InputUserProdCodeDoWork(object sender, DoWorkEventArgs e)
         {
+            InputUserProdCodeFile(this, OverWriteRepeateProdCb, ProcSetpTspb, UserProdCodeOpTips, InputUserProdCodeBgWorker, e);
+        }
+
+        /// <summary>
+        /// 导入商品编码文件（TXT/XML/Excel）到spbm表，在后台线程中运行，两个主窗体共用
+        /// </summary>
+        internal static void InputUserProdCodeFile(Form owner, CheckBox OverWriteRepeateProdCb, ToolStripProgressBar ProcSetpTspb, ToolStripStatusLabel UserProdCodeOpTips, BackgroundWorker InputUserProdCodeBgWorker, DoWorkEventArgs e)
+        {
             // The argument passed to the worker is the path of the file to import. The extension
             // alone picks the parser, and anything other than .txt or .xml is read as Excel.
             string loadFile = e.Argument.ToString();//加载文件名
@@ -40,7 +48,7 @@ namespace EleInvoicePrint
             if (OverWriteRepeateProdCb.Checked)
             {
                 //覆盖更新，最新导入的保持不变
-                if (MessageBoxExHelper.MessageBoxEx.Show(this, "如果导入的商品信息在软件中已存在，软件将其编码自动更新为本次导入的商品编码！\r\n确定执行更新？", "导入提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                if (MessageBoxExHelper.MessageBoxEx.Show(owner, "如果导入的商品信息在软件中已存在，软件将其编码自动更新为本次导入的商品编码！\r\n确定执行更新？", "导入提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
                     tyCvsCode = true;
                 }
@@ -122,7 +130,7 @@ namespace EleInvoicePrint
                     }
                     catch
                     {
-                        MessageBoxExHelper.MessageBoxEx.Show(this, "导入出错！", "导入提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        MessageBoxExHelper.MessageBoxEx.Show(owner, "导入出错！", "导入提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
                     finally
                     {
@@ -249,7 +257,7 @@ namespace EleInvoicePrint
                                             else if (++prodOperCorrectNum > 5)
                                             {
                                                 //保存次数过多，无法保存，可能是保存出错
-                                                MessageBoxExHelper.MessageBoxEx.Show(this, "导入出错！", "导入提示", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                                                MessageBoxExHelper.MessageBoxEx.Show(owner, "导入出错！", "导入提示", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                                                 return;
                                             }
                                         }
@@ -304,16 +312,16 @@ namespace EleInvoicePrint
                         }
                         catch (Exception ex)
                         {
-                            StopUserProdCodeOpeTis();
+                            StopUserProdCodeOpeTis(UserProdCodeOpTips);
                             System.Console.WriteLine(ex.Message);
-                            MessageBoxExHelper.MessageBoxEx.Show(this, "导入出错！", "导入提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            MessageBoxExHelper.MessageBoxEx.Show(owner, "导入出错！", "导入提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         }
                         finally
                         {
                             Myreader.Close();
                             Myreader.Dispose();
                         }
-                        StopUserProdCodeOpeTis();
+                        StopUserProdCodeOpeTis(UserProdCodeOpTips);
                     }
                 }
             }
@@ -347,7 +355,7 @@ namespace EleInvoicePrint
                     }
                     if (string.IsNullOrEmpty(str2))
                     {
-                        MessageBoxExHelper.MessageBoxEx.Show(this, "导入出错！\r\n无法加载商品编码文件！\r\n" + ex.Message, "导入提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        MessageBoxExHelper.MessageBoxEx.Show(owner, "导入出错！\r\n无法加载商品编码文件！\r\n" + ex.Message, "导入提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         ProcSetpTspb.Visible = false;
                         return;
                     }
@@ -357,7 +365,7 @@ namespace EleInvoicePrint
                     }
                     catch (Exception ex2)
                     {
-                        MessageBoxExHelper.MessageBoxEx.Show(this, "导入出错！\r\n无法加载商品编码文件！\r\n" + ex2.Message, "导入提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        MessageBoxExHelper.MessageBoxEx.Show(owner, "导入出错！\r\n无法加载商品编码文件！\r\n" + ex2.Message, "导入提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         ProcSetpTspb.Visible = false;
                         return;
                     }
@@ -504,7 +512,7 @@ namespace EleInvoicePrint
                                     else if (++prodOperCorrectNum > 3)
                                     {
                                         //保存次数过多，无法保存，可能是保存出错
-                                        MessageBoxExHelper.MessageBoxEx.Show(this, "导入出错！", "导入提示", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                                        MessageBoxExHelper.MessageBoxEx.Show(owner, "导入出错！", "导入提示", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                                         return;
                                     }
                                 }
@@ -538,11 +546,11 @@ namespace EleInvoicePrint
                         }
                         catch (Exception ex)
                         {
-                            StopUserProdCodeOpeTis();
-                            MessageBoxExHelper.MessageBoxEx.Show(this, "导入失败\r\n" + ex.Message, "导入提示", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                            StopUserProdCodeOpeTis(UserProdCodeOpTips);
+                            MessageBoxExHelper.MessageBoxEx.Show(owner, "导入失败\r\n" + ex.Message, "导入提示", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                         }
                     }
-                    StopUserProdCodeOpeTis();
+                    StopUserProdCodeOpeTis(UserProdCodeOpTips);
                 }
                 else
                 {
@@ -671,7 +679,7 @@ namespace EleInvoicePrint
                                         else if (++prodOperCorrectNum > 3)
                                         {
                                             //保存次数过多，无法保存，可能是保存出错
-                                            MessageBoxExHelper.MessageBoxEx.Show(this, "导入出错", "导入提示", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                                            MessageBoxExHelper.MessageBoxEx.Show(owner, "导入出错", "导入提示", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                                             return;
                                         }
                                     }
@@ -709,8 +717,8 @@ namespace EleInvoicePrint
                                 ProcSetpTspb.Minimum = 0;
                                 ProcSetpTspb.Value = 0;
                                 ProcSetpTspb.Visible = false;
-                                StopUserProdCodeOpeTis();
-                                MessageBoxExHelper.MessageBoxEx.Show(this, "导入失败\r\n" + ex.Message, "导入提示", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                                StopUserProdCodeOpeTis(UserProdCodeOpTips);
+                                MessageBoxExHelper.MessageBoxEx.Show(owner, "导入失败\r\n" + ex.Message, "导入提示", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                             }
                         }
                     }
@@ -719,11 +727,11 @@ namespace EleInvoicePrint
                         ProcSetpTspb.Minimum = 0;
                         ProcSetpTspb.Value = 0;
                         ProcSetpTspb.Visible = false;
-                        MessageBoxExHelper.MessageBoxEx.Show(this, "软件无法识别选择的XML格式文件内容格式！\r\n请尝试以其他方式导入！", "导入提示", MessageBoxButtons.OK, MessageBoxIcon.Stop);
-                        StopUserProdCodeOpeTis();
+                        MessageBoxExHelper.MessageBoxEx.Show(owner, "软件无法识别选择的XML格式文件内容格式！\r\n请尝试以其他方式导入！", "导入提示", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                        StopUserProdCodeOpeTis(UserProdCodeOpTips);
                         InputUserProdCodeBgWorker.CancelAsync();
                     }
-                    StopUserProdCodeOpeTis();
+                    StopUserProdCodeOpeTis(UserProdCodeOpTips);
                 }
             }
             else
@@ -736,8 +744,8 @@ namespace EleInvoicePrint
                 }
                 catch (System.Exception ex)
                 {
-                    MessageBoxExHelper.MessageBoxEx.Show(this, ex.Message, "导入提示", MessageBoxButtons.OK, MessageBoxIcon.Stop);
-                    StopUserProdCodeOpeTis();
+                    MessageBoxExHelper.MessageBoxEx.Show(owner, ex.Message, "导入提示", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                    StopUserProdCodeOpeTis(UserProdCodeOpTips);
                     InputUserProdCodeBgWorker.CancelAsync();
                     return;
                 }
@@ -757,13 +765,13 @@ namespace EleInvoicePrint
                     if (ex.Message.ToLower().Contains("the supplied data appears to be in the office 2007+ xml"))
                     {
                         //该部分错误并非程序问题，但可通过程序写补丁来修复这种问题
-                        MessageBoxExHelper.MessageBoxEx.Show(this, "Excel文件格式与扩展名不匹配！\r\n请将该Excel文件打开后另存为Excel2003或Excel2007版本再尝试导入！\r\n", "导入提示", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                        MessageBoxExHelper.MessageBoxEx.Show(owner, "Excel文件格式与扩展名不匹配！\r\n请将该Excel文件打开后另存为Excel2003或Excel2007版本再尝试导入！\r\n", "导入提示", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                     }
                     else
                     {
-                        MessageBoxExHelper.MessageBoxEx.Show(this, "导入失败\r\n" + ex.Message, "导入提示", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                        MessageBoxExHelper.MessageBoxEx.Show(owner, "导入失败\r\n" + ex.Message, "导入提示", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                     }
-                    StopUserProdCodeOpeTis();
+                    StopUserProdCodeOpeTis(UserProdCodeOpTips);
                     InputUserProdCodeBgWorker.CancelAsync();
                     return;
                 }
@@ -771,8 +779,8 @@ namespace EleInvoicePrint
                 // examined.
                 if (dtexcel == null || dtexcel.Rows.Count <= 0 || dtexcel.Columns.Count < 2)
                 {
-                    MessageBoxExHelper.MessageBoxEx.Show(this, "导入失败！\r\n请确认Excel中是否存在有效商品编码数据！", "导入提示", MessageBoxButtons.OK, MessageBoxIcon.Stop);
-                    StopUserProdCodeOpeTis();
+                    MessageBoxExHelper.MessageBoxEx.Show(owner, "导入失败！\r\n请确认Excel中是否存在有效商品编码数据！", "导入提示", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                    StopUserProdCodeOpeTis(UserProdCodeOpTips);
                     return;
                 }
 
@@ -825,12 +833,12 @@ namespace EleInvoicePrint
                 {
                     //Excel格式文件不对
                     string eleInfo = "\r\n如有需要可向软件服务人员索取Excel格式的商品编码导入模板！";
-                    if (this.Text.Contains("蓝鲸"))
+                    if (owner.Text.Contains("蓝鲸"))
                     {
                         eleInfo = "\r\n如有需要请进入蓝鲸软件微信公众号发送“商品编码导入模板”关键字获取商品编码导入模板！";
                     }
-                    MessageBoxExHelper.MessageBoxEx.Show(this, "所选的Excel文件格式不对！\r\nExcel按以下表头顺序可正确导入！\r\n第1列为“商品名称”\r\n第2列为“商品规格”\r\n第3列为“税率”\r\n第4列为“税收分类编码”" + eleInfo, "导入提示", MessageBoxButtons.OK, MessageBoxIcon.Stop);
-                    StopUserProdCodeOpeTis();
+                    MessageBoxExHelper.MessageBoxEx.Show(owner, "所选的Excel文件格式不对！\r\nExcel按以下表头顺序可正确导入！\r\n第1列为“商品名称”\r\n第2列为“商品规格”\r\n第3列为“税率”\r\n第4列为“税收分类编码”" + eleInfo, "导入提示", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                    StopUserProdCodeOpeTis(UserProdCodeOpTips);
                     InputUserProdCodeBgWorker.CancelAsync();
                     return;
                 }
@@ -862,7 +870,7 @@ namespace EleInvoicePrint
                     // at that row, before anything queued has been inserted.
                     if ((!isNumUnit && (rateStrss != "免税" && rateStrss != "不征税" && rateStrss != "普通零税率")) || (isNumUnit && (rateStrss != "0" && !rateStrss.Contains("."))))
                     {
-                        MessageBoxExHelper.MessageBoxEx.Show(this, "第" + (i + 1).ToString() + " 行商品税率未填写或填写格式不正确！\r\n请按照“0.13”或“13%”或“免税”或“不征税“格式填写！\r\n且单元格格式必须为文本格式！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        MessageBoxExHelper.MessageBoxEx.Show(owner, "第" + (i + 1).ToString() + " 行商品税率未填写或填写格式不正确！\r\n请按照“0.13”或“13%”或“免税”或“不征税“格式填写！\r\n且单元格格式必须为文本格式！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return;
                     }
 
@@ -965,7 +973,7 @@ namespace EleInvoicePrint
                                 ProcSetpTspb.Minimum = 0;
                                 ProcSetpTspb.Value = 0;
                                 ProcSetpTspb.Visible = false;
-                                MessageBoxExHelper.MessageBoxEx.Show(this, "导入出错", "导入提示", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                                MessageBoxExHelper.MessageBoxEx.Show(owner, "导入出错", "导入提示", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                                 return;
                             }
                         }
@@ -1015,12 +1023,12 @@ namespace EleInvoicePrint
                     }
                     catch (Exception ex)
                     {
-                        MessageBoxExHelper.MessageBoxEx.Show(this, "导入失败\r\n" + ex.Message, "导入提示", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                        MessageBoxExHelper.MessageBoxEx.Show(owner, "导入失败\r\n" + ex.Message, "导入提示", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                     }
                 }
             }
 
-            StopUserProdCodeOpeTis();
+            StopUserProdCodeOpeTis(UserProdCodeOpTips);
 
             // Success means rows bulk-inserted plus rows updated. failCount and incorrectNum are
             // only added to the message.
@@ -1043,7 +1051,7 @@ namespace EleInvoicePrint
                 {
                     memMsg1 = memMsg1 + "\r\n文件中有" + incorrectNum + "条数据与系统中数据重复，未导入！";
                 }
-                MessageBoxExHelper.MessageBoxEx.Show(this, "成功导入" + (totalcount + correctNum) + "条数据！" + memMsg1, "导入提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                MessageBoxExHelper.MessageBoxEx.Show(owner, "成功导入" + (totalcount + correctNum) + "条数据！" + memMsg1, "导入提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
             else
             {
@@ -1051,20 +1059,20 @@ namespace EleInvoicePrint
                 // overall, so it is reported as an error rather than as duplicates.
                 if (prodOperCorrectNum > 0)
                 {
-                    MessageBoxExHelper.MessageBoxEx.Show(this, "数据导入出错！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    MessageBoxExHelper.MessageBoxEx.Show(owner, "数据导入出错！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     InputUserProdCodeBgWorker.CancelAsync();
                     return;
                 }
                 else if (incorrectNum > 0)
                 {
-                    MessageBoxExHelper.MessageBoxEx.Show(this, "文件中有" + incorrectNum + "条数据与系统中数据重复，未导入！", "导入提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    MessageBoxExHelper.MessageBoxEx.Show(owner, "文件中有" + incorrectNum + "条数据与系统中数据重复，未导入！", "导入提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
                 else
                 {
-                    MessageBoxExHelper.MessageBoxEx.Show(this, "所选文件中没有有效的商品编码数据！\r\n请确认所选文件是否未商品编码文件！", "导入提示", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                    MessageBoxExHelper.MessageBoxEx.Show(owner, "所选文件中没有有效的商品编码数据！\r\n请确认所选文件是否未商品编码文件！", "导入提示", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 }
             }
-            StopUserProdCodeOpeTis();
+            StopUserProdCodeOpeTis(UserProdCodeOpTips);
             InputUserProdCodeBgWorker.CancelAsync();
         }
     }

@@ -23,6 +23,14 @@ namespace EleInvoicePrint
 
         private void button56_Click(object sender, EventArgs e)
         {
+            ExportProdCodeFile(this, BmbbhTb);
+        }
+
+        /// <summary>
+        /// 商品编码导出（TXT或XML格式），两个主窗体共用
+        /// </summary>
+        internal static void ExportProdCodeFile(Form owner, TextBox BmbbhTb)
+        {
             DataTable tab = new DataTable();
             DialogResult dialogResult;
             try
@@ -31,13 +39,13 @@ namespace EleInvoicePrint
             }
             catch (Exception err)
             {
-                MessageBoxEx.Show(this, "导出异常！\r\n" + err.Message.ToString(), "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBoxEx.Show(owner, "导出异常！\r\n" + err.Message.ToString(), "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
 
             // With the two custom captions, Yes means TXT and No means XML; the branches below
             // test for No to pick XML.
-            dialogResult = MessageBoxEx.Show(this, "请选择导出的商品编码文件格式！\r\n说明：\r\n1、航天信息金税盘选择TXT格式；\r\n2、百旺税控盘和税务Ukey选择XML格式。", "提示", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, new string[] { "TXT格式", "XML格式" });
+            dialogResult = MessageBoxEx.Show(owner, "请选择导出的商品编码文件格式！\r\n说明：\r\n1、航天信息金税盘选择TXT格式；\r\n2、百旺税控盘和税务Ukey选择XML格式。", "提示", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, new string[] { "TXT格式", "XML格式" });
             if (dialogResult == System.Windows.Forms.DialogResult.Cancel)
             {
                 return;
@@ -45,7 +53,7 @@ namespace EleInvoicePrint
             if (tab != null && tab.Rows.Count > 0)
             {
 
-                string filePath = SelectPath("选择导出路径");
+                string filePath = SelectPath(owner, "选择导出路径");
                 if (filePath.Equals(string.Empty))
                 {
                     return;
@@ -191,11 +199,11 @@ namespace EleInvoicePrint
                         m_xmldoc.Save(filePath + "\\商品编码_FY.xml");
 
                         string lsTip = fExistAuthMsg ? "" : "\r\n注意：\r\n当前操作仅导出部分商品编码信息；\r\n如需要导出全部的商品编码信息，请咨询软件服务人员！";
-                        MessageBoxEx.Show(this, "导出成功！" + lsTip, "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        MessageBoxEx.Show(owner, "导出成功！" + lsTip, "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }
                     catch (Exception err)
                     {
-                        MessageBoxEx.Show(this, "导出出错！\r\n" + err.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBoxEx.Show(owner, "导出出错！\r\n" + err.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
                 else
@@ -265,11 +273,11 @@ namespace EleInvoicePrint
                         // flushing on Close is not reported here.
                         sw.WriteLine(lsProdStr);
                         string lsTip = fExistAuthMsg ? "" : "\r\n注意：\r\n当前操作仅导出部分商品编码信息；\r\n如需要导出全部的商品编码信息，请咨询软件服务人员！";
-                        MessageBoxEx.Show(this, "导出成功！" + lsTip, "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        MessageBoxEx.Show(owner, "导出成功！" + lsTip, "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }
                     catch (Exception err)
                     {
-                        MessageBoxEx.Show(this, "导出失败\r\n" + err.Message, "错误提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBoxEx.Show(owner, "导出失败\r\n" + err.Message, "错误提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
 
                     sw.Close();
@@ -280,7 +288,7 @@ namespace EleInvoicePrint
             {
                 // This is also reached when the table read returned null, not only when it is
                 // empty.
-                MessageBoxEx.Show(this, "导出失败！\r\n系统中没有有效的商品编码数据！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBoxEx.Show(owner, "导出失败！\r\n系统中没有有效的商品编码数据！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 

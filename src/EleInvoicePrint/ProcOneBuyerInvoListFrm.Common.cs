@@ -43,14 +43,14 @@ namespace EleInvoicePrint
         /// <summary>
         /// 发票限额名称 - 不含税金额（最后一项为自定义金额）
         /// </summary>
-        private Dictionary<string, string> FpxeDic = new Dictionary<string, string>
+        internal static readonly Dictionary<string, string> FpxeDic = new Dictionary<string, string>
         {
             { "万元版", "9999.99" },
             { "十万元版", "99999.99" },
             { "百万元版", "999999.99" },
             { "千万元版", "9999999.99" },
         };
-        private const string FpxeCustomName = "自定义";
+        internal const string FpxeCustomName = "自定义";
 
         private string InvoListPrevDjBak = "";
         private string InvoListPrevJeBak = "";
@@ -60,12 +60,12 @@ namespace EleInvoicePrint
         private List<int> InvoPrevDgvNoList = new List<int>();
         private List<string> LocalGetCodeFailGoodsNamesNoRepeat = new List<string>();
 
-        private KEY_TYPE KeyType = KEY_TYPE.UNKOWN;
-        private SoftKey mSoftkey = new SoftKey();
+        private static KEY_TYPE KeyType = KEY_TYPE.UNKOWN;
+        private static SoftKey mSoftkey = new SoftKey();
         /// <summary>
         /// 加密锁授权模板的RSA私钥（不随源代码提供）
         /// </summary>
-        private string privatekey = "";
+        private static string privatekey = "";
 
         private int NewAddRowsCntBySplit = 0;
         private QryProdClassCodeObjEnum QryProdClassCodeObj = QryProdClassCodeObjEnum.NULL;
@@ -80,7 +80,7 @@ namespace EleInvoicePrint
         private bool fIncTaxImport = false;
         private bool fInvoFileExportOk = false;
         private bool fInvoListRowChg = false;
-        private bool fUsbKeyAuthInValid = false;
+        private static bool fUsbKeyAuthInValid = false;
         private bool fUserCloseWindform = false;
         private bool fInitializing = true;
         private EnumInvoOutMode gInvoOutMode = EnumInvoOutMode.SEL_EXCEL_SEQ;
@@ -177,7 +177,7 @@ namespace EleInvoicePrint
         /// <summary>
         /// 读取配置文件中的节点值；文件或节点不存在时返回空字符串
         /// </summary>
-        private string GetXmlNodeVal(string path, string xmlName, string nodePath, string nodeName)
+        internal static string GetXmlNodeVal(string path, string xmlName, string nodePath, string nodeName)
         {
             try
             {
@@ -195,7 +195,7 @@ namespace EleInvoicePrint
         /// <summary>
         /// 修改配置文件中的节点值，节点不存在时在其上级节点下创建
         /// </summary>
-        private bool UpdateXmlNodeVal(string path, string xmlName, string nodePath, string nodeName, string val)
+        internal static bool UpdateXmlNodeVal(string path, string xmlName, string nodePath, string nodeName, string val)
         {
             try
             {
@@ -225,7 +225,7 @@ namespace EleInvoicePrint
         /// <summary>
         /// 在父节点下创建一个带文本的子节点
         /// </summary>
-        private XmlNode CreateNode(XmlDocument xmlDoc, XmlNode parentNode, string name, string value)
+        internal static XmlNode CreateNode(XmlDocument xmlDoc, XmlNode parentNode, string name, string value)
         {
             XmlNode node = xmlDoc.CreateElement(name);
             node.InnerText = value;
@@ -238,7 +238,7 @@ namespace EleInvoicePrint
         /// <summary>
         /// 截取（不四舍五入）到n位小数
         /// </summary>
-        private decimal CutDecimalWithN(decimal d, int n)
+        internal static decimal CutDecimalWithN(decimal d, int n)
         {
             decimal scale = 1;
             for (int i = 0; i < n; i++) { scale *= 10; }
@@ -248,7 +248,7 @@ namespace EleInvoicePrint
         /// <summary>
         /// 转义DataTable.Select中LIKE条件的特殊字符
         /// </summary>
-        private string DtSelStrReplace(string str)
+        internal static string DtSelStrReplace(string str)
         {
             StringBuilder sb = new StringBuilder();
             foreach (char ch in str)
@@ -260,7 +260,7 @@ namespace EleInvoicePrint
             return sb.ToString();
         }
 
-        private bool isNumberic(string str)
+        internal static bool isNumberic(string str)
         {
             return UtilityHeper.IsNumeric(str);
         }
@@ -270,10 +270,15 @@ namespace EleInvoicePrint
         /// </summary>
         private string SelectPath(string description)
         {
+            return SelectPath(this, description);
+        }
+
+        internal static string SelectPath(IWin32Window owner, string description)
+        {
             using (FolderBrowserDialog dlg = new FolderBrowserDialog())
             {
                 dlg.Description = description;
-                return dlg.ShowDialog(this) == DialogResult.OK ? dlg.SelectedPath : "";
+                return dlg.ShowDialog(owner) == DialogResult.OK ? dlg.SelectedPath : "";
             }
         }
 
@@ -282,11 +287,16 @@ namespace EleInvoicePrint
         /// </summary>
         private string SelectFile(string title, string filter)
         {
+            return SelectFile(this, title, filter);
+        }
+
+        internal static string SelectFile(IWin32Window owner, string title, string filter)
+        {
             using (OpenFileDialog dlg = new OpenFileDialog())
             {
                 dlg.Title = title;
                 dlg.Filter = filter;
-                return dlg.ShowDialog(this) == DialogResult.OK ? dlg.FileName : "";
+                return dlg.ShowDialog(owner) == DialogResult.OK ? dlg.FileName : "";
             }
         }
 
@@ -309,6 +319,15 @@ namespace EleInvoicePrint
             }
             return savePath;
         }
+
+        /// <summary>
+        /// 关闭进度提示（后台导入共用）
+        /// </summary>
+        internal static void StopUserProdCodeOpeTis(ToolStripStatusLabel UserProdCodeOpTips)
+        {
+            UserProdCodeOpTips.Text = "";
+            UserProdCodeOpTips.Visible = false;
+        }
         #endregion
 
         #region 窗体事件
@@ -323,7 +342,7 @@ namespace EleInvoicePrint
                 }
                 else
                 {
-                    CreatAuthDataTal();
+                    CreatAuthDataTal(this);
                 }
             }
             catch (Exception ex)
@@ -370,6 +389,11 @@ namespace EleInvoicePrint
             {
                 QueryProdTaxCodeForm.Dispose();
             }
+        }
+
+        private void ChkUsbKeyTimer_Tick(object sender, EventArgs e)
+        {
+            ChkUsbKey(this, ChkUsbKeyTimer);
         }
 
         private void fpqd_PreviewDGV_RowStateChanged(object sender, DataGridViewRowStateChangedEventArgs e)

@@ -92,39 +92,49 @@ namespace EleInvoicePrint
         /// </summary>
         private decimal RowNoTaxAmnt(int row)
         {
+            return RowNoTaxAmnt(CellText(row, 6), CellText(row, 7), IncTaxImpExcelRb.Checked);
+        }
+
+        internal static decimal RowNoTaxAmnt(string amntText, string taxRateText, bool fIncTax)
+        {
             decimal amnt, taxRate;
-            decimal.TryParse(CellText(row, 6), out amnt);
-            decimal.TryParse(CellText(row, 7), out taxRate);
-            return IncTaxImpExcelRb.Checked ? decimal.Round(amnt / (decimal.One + taxRate), 2, MidpointRounding.AwayFromZero) : amnt;
+            decimal.TryParse(amntText, out amnt);
+            decimal.TryParse(taxRateText, out taxRate);
+            return fIncTax ? decimal.Round(amnt / (decimal.One + taxRate), 2, MidpointRounding.AwayFromZero) : amnt;
+        }
+
+        private List<List<int>> SplitInvoRows(decimal invoLimit, int maxRows)
+        {
+            return SplitInvoRows(InvoProdListPrevDgv.RowCount, RowNoTaxAmnt, row => CellText(row, 6).Contains("-"), invoLimit, maxRows, gInvoOutMode == EnumInvoOutMode.SEL_INVO_LIMIT);
         }
 
         /// <summary>
-        /// 按发票限额和单张发票的最大行数把清单分成多张发票（商品行和其后的折扣行不拆开）
+        /// 按发票限额和单张发票的最大行数把清单行分成多张发票（商品行和其后的折扣行不拆开），两个主窗体共用
         /// </summary>
-        private List<List<int>> SplitInvoRows(decimal invoLimit, int maxRows)
+        internal static List<List<int>> SplitInvoRows(int rowCnt, Func<int, decimal> rowNoTaxAmnt, Func<int, bool> fDiscountRow, decimal invoLimit, int maxRows, bool fSaveInvoMode)
         {
             List<List<int>> units = new List<List<int>>();
-            for (int row = 0; row < InvoProdListPrevDgv.RowCount; row++)
+            for (int row = 0; row < rowCnt; row++)
             {
                 List<int> unit = new List<int> { row };
-                if (row + 1 < InvoProdListPrevDgv.RowCount && CellText(row + 1, 6).Contains("-"))
+                if (row + 1 < rowCnt && fDiscountRow(row + 1))
                 {
                     unit.Add(++row);
                 }
                 units.Add(unit);
             }
-            if (gInvoOutMode == EnumInvoOutMode.SEL_INVO_LIMIT)
+            if (fSaveInvoMode)
             {
                 // 节省发票模式：金额大的先放，放入第一张放得下的发票
-                units = units.OrderByDescending(u => u.Sum(r => RowNoTaxAmnt(r))).ToList();
+                units = units.OrderByDescending(u => u.Sum(r => rowNoTaxAmnt(r))).ToList();
             }
             List<List<int>> invoices = new List<List<int>>();
             List<decimal> invoAmnts = new List<decimal>();
             foreach (List<int> unit in units)
             {
-                decimal unitAmnt = unit.Sum(r => RowNoTaxAmnt(r));
+                decimal unitAmnt = unit.Sum(r => rowNoTaxAmnt(r));
                 int target = -1;
-                for (int k = (gInvoOutMode == EnumInvoOutMode.SEL_INVO_LIMIT ? 0 : invoices.Count - 1); k >= 0 && k < invoices.Count; k++)
+                for (int k = (fSaveInvoMode ? 0 : invoices.Count - 1); k >= 0 && k < invoices.Count; k++)
                 {
                     if (invoAmnts[k] + unitAmnt <= invoLimit && invoices[k].Count + unit.Count <= maxRows)
                     {
@@ -217,42 +227,56 @@ namespace EleInvoicePrint
             CreateNode(xmlDoc, fpNode, "Sgbz", SgfpCb.Checked ? "1" : "0");
             XmlNode spxxNode = CreateNode(xmlDoc, fpNode, "Spxx", "");
             bool fDetailCols = SelDefaultExcelType.Checked && !fLiteModeExcelFile;
+            AppendSphNodes(xmlDoc, spxxNode, rows, CellText, row =>
+            {
+                if (!fDetailCols)
+                {
+                    return new[] { "", CellText(row, "sfxsyhzc"), CellText(row, "lslbs"), CellText(row, "yhzclx"), "" };
+                }
+                string lslbz = CellText(row, 11);
+                int lslIndex = lsvbs_cb.Items.IndexOf(lslbz);
+                if (lslbz.Length > 0 && lslIndex >= 0) { lslbz = lslIndex.ToString(); }
+                return new[] { CellText(row, 9), CellText(row, 10) == "是" || CellText(row, 10) == "1" ? "1" : "0", lslbz, CellText(row, 12), CellText(row, 13) };
+            }, false);
+        }
+
+        /// <summary>
+        /// 写入一张发票的商品行（Sph节点），两个主窗体共用。cellText按清单的列（序号或列名）取值；
+        /// yhzcInfo返回企业商品编码、是否享受优惠政策、零税率标识、优惠政策说明和扣除额；红字发票的数量和金额为负数
+        /// </summary>
+        internal static void AppendSphNodes(XmlDocument xmlDoc, XmlNode spxxNode, List<int> rows, Func<int, object, string> cellText, Func<int, string[]> yhzcInfo, bool fRedInvo)
+        {
             for (int i = 0; i < rows.Count; i++)
             {
                 int row = rows[i];
                 decimal taxRate;
-                decimal.TryParse(CellText(row, 7), out taxRate);
-                string syyhzcbz, lslbz, yhzcsm;
-                if (fDetailCols)
-                {
-                    syyhzcbz = CellText(row, 10) == "是" || CellText(row, 10) == "1" ? "1" : "0";
-                    lslbz = CellText(row, 11);
-                    int lslIndex = lsvbs_cb.Items.IndexOf(lslbz);
-                    if (lslbz.Length > 0 && lslIndex >= 0) { lslbz = lslIndex.ToString(); }
-                    yhzcsm = CellText(row, 12);
-                }
-                else
-                {
-                    syyhzcbz = CellText(row, "sfxsyhzc");
-                    lslbz = CellText(row, "lslbs");
-                    yhzcsm = CellText(row, "yhzclx");
-                }
+                decimal.TryParse(cellText(row, 7), out taxRate);
+                string[] yhzc = yhzcInfo(row);
                 XmlNode sphNode = CreateNode(xmlDoc, spxxNode, "Sph", "");
                 CreateNode(xmlDoc, sphNode, "Xh", (i + 1).ToString());
-                CreateNode(xmlDoc, sphNode, "Spmc", CellText(row, 1));
-                CreateNode(xmlDoc, sphNode, "Ggxh", CellText(row, 2));
-                CreateNode(xmlDoc, sphNode, "Jldw", CellText(row, 3));
-                CreateNode(xmlDoc, sphNode, "Spbm", CellText(row, 8).PadRight(19, '0'));
-                CreateNode(xmlDoc, sphNode, "Qyspbm", fDetailCols ? CellText(row, 9) : "");
-                CreateNode(xmlDoc, sphNode, "Syyhzcbz", syyhzcbz);
-                CreateNode(xmlDoc, sphNode, "Lslbz", lslbz);
-                CreateNode(xmlDoc, sphNode, "Yhzcsm", yhzcsm);
-                CreateNode(xmlDoc, sphNode, "Dj", CellText(row, 5));
-                CreateNode(xmlDoc, sphNode, "Sl", CellText(row, 4));
-                CreateNode(xmlDoc, sphNode, "Je", CellText(row, 6));
+                CreateNode(xmlDoc, sphNode, "Spmc", cellText(row, 1));
+                CreateNode(xmlDoc, sphNode, "Ggxh", cellText(row, 2));
+                CreateNode(xmlDoc, sphNode, "Jldw", cellText(row, 3));
+                CreateNode(xmlDoc, sphNode, "Spbm", cellText(row, 8).PadRight(19, '0'));
+                CreateNode(xmlDoc, sphNode, "Qyspbm", yhzc[0]);
+                CreateNode(xmlDoc, sphNode, "Syyhzcbz", yhzc[1]);
+                CreateNode(xmlDoc, sphNode, "Lslbz", yhzc[2]);
+                CreateNode(xmlDoc, sphNode, "Yhzcsm", yhzc[3]);
+                CreateNode(xmlDoc, sphNode, "Dj", cellText(row, 5));
+                CreateNode(xmlDoc, sphNode, "Sl", fRedInvo ? Negate(cellText(row, 4)) : cellText(row, 4));
+                CreateNode(xmlDoc, sphNode, "Je", fRedInvo ? Negate(cellText(row, 6)) : cellText(row, 6));
                 CreateNode(xmlDoc, sphNode, "Slv", taxRate.ToString());
-                CreateNode(xmlDoc, sphNode, "Kce", fDetailCols ? CellText(row, 13) : "");
+                CreateNode(xmlDoc, sphNode, "Kce", yhzc[4]);
             }
+        }
+
+        /// <summary>
+        /// 红字发票的数量、金额取负数（空值不变）
+        /// </summary>
+        private static string Negate(string num)
+        {
+            decimal val;
+            return decimal.TryParse(num, out val) ? (-val).ToString() : num;
         }
 
         /// <summary>

@@ -14,7 +14,7 @@ namespace EleInvoicePrint
     {
         private const string ServUrl = "http://www.auth-server.example/PcSoft/";
 
-        private static string SoftVer
+        internal static string SoftVer
         {
             get { return System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString(); }
         }
@@ -35,6 +35,14 @@ namespace EleInvoicePrint
         /// 服务器无法访问时使用上次保存的公告
         /// </summary>
         private void getNoticeFromServ()
+        {
+            ShowNoticeFromServ(TipsLabel, linkLabel6);
+        }
+
+        /// <summary>
+        /// 获取并显示公告（两个主窗体共用：滚动提示标签和链接标签）
+        /// </summary>
+        internal static void ShowNoticeFromServ(Label TipsLabel, LinkLabel linkLabel6)
         {
             try
             {
@@ -81,6 +89,14 @@ namespace EleInvoicePrint
         /// </summary>
         private void getGoodsTaxCodeTabVerServ()
         {
+            ChkGoodsTaxCodeTabVer(this, BmbbhTb);
+        }
+
+        /// <summary>
+        /// 检查税收分类编码版本号（两个主窗体共用）
+        /// </summary>
+        internal static void ChkGoodsTaxCodeTabVer(Form owner, TextBox BmbbhTb)
+        {
             string newVer;
             try
             {
@@ -95,13 +111,13 @@ namespace EleInvoicePrint
             {
                 return;
             }
-            if (MessageBoxEx.Show(this, "最新的税收分类编码版本号为“" + newVer + "”，软件当前设定为“" + BmbbhTb.Text.Trim() + "”！\r\n是否更新为最新版本号？",
+            if (MessageBoxEx.Show(owner, "最新的税收分类编码版本号为“" + newVer + "”，软件当前设定为“" + BmbbhTb.Text.Trim() + "”！\r\n是否更新为最新版本号？",
                 "税收分类编码版本号", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 BmbbhTb.Text = newVer;
                 if (!UpdateXmlNodeVal(AppPath, SoftCfgXmlName, "config/", "ssbmbbh", newVer))
                 {
-                    MessageBoxEx.Show(this, "税收分类编码版本号自动保存出错！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBoxEx.Show(owner, "税收分类编码版本号自动保存出错！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
             }
         }
@@ -110,6 +126,14 @@ namespace EleInvoicePrint
         /// 定时向授权服务器验证授权；验证未通过时记录并在状态栏显示（服务器要求注销授权时确认注销）
         /// </summary>
         private void ChkUserLoginStateTimer_Tick(object sender, EventArgs e)
+        {
+            ChkUserLoginState(CurLoginUserEmailTssl);
+        }
+
+        /// <summary>
+        /// 验证授权并在状态栏显示结果（两个主窗体共用）
+        /// </summary>
+        internal static void ChkUserLoginState(ToolStripStatusLabel CurLoginUserEmailTssl)
         {
             bool fHasDel = false;
             bool fAuthOk = false;
@@ -136,7 +160,7 @@ namespace EleInvoicePrint
         /// <summary>
         /// 读取加密锁存储区中的字符串（授权模板）
         /// </summary>
-        private short readstringex(ref string outStr, int addr, string hKey, string lKey)
+        private static short readstringex(ref string outStr, int addr, string hKey, string lKey)
         {
             return mSoftkey.ReadString(ref outStr, addr, hKey, lKey, DevicePath);
         }

@@ -1,0 +1,93 @@
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace EleInvoicePrint.Tests
+{
+    /// <summary>
+    /// The multi-buyer form's home page: importing a multi-buyer Excel into a list of invoices,
+    /// checking, editing and splitting them.
+    /// </summary>
+    public class MultiHomeJobTests : TestBase
+    {
+        private const string Rice = "1010101010000000000";
+        private const string Wheat = "1010101020000000000";
+
+        /// <summary>
+        /// Three invoices for two buyers: A1 (甲公司, two lines), B1 (乙公司, a line over the 万元版 limit),
+        /// A2 (甲公司, a line with a faulty tax code).
+        /// </summary>
+        private static string ThreeInvoices()
+        {
+            return MultiForm.Xlsx(
+                MultiForm.Line("A1", "甲公司", "稻谷", 2, 113, 226, Rice, "首单"),
+                MultiForm.Line("A1", "甲公司", "小麦", 1, 56.5, 56.5, Wheat),
+                MultiForm.Line("B1", "乙公司", "稻谷", 100, 226, 22600, Rice),
+                MultiForm.Line("A2", "甲公司", "小麦", 1, 11.3, 11.3, "99x"));
+        }
+
+        private static string ListCell(MultiForm multi, int row, string col)
+        {
+            return Ui.Run(() => multi.Grid("BuyerListDgv").Rows[row].Cells[col].Value.ToString());
+        }
+
+        [Fact]
+        public void M20_ImportsInvoicesChecksFindsFaultsEditsAndSplits()
+        {
+            using (MultiForm multi = new MultiForm(seed: () => OneForm.Insert("gfxx", "gfjp", "JGS", "gfmc", "甲公司", "gfsh", "TAXJ", "gfdzdh", "地址J", "gfyhzh", "银行J")))
+            {
+                multi.SetLimit("万元版");
+                Ui.Pending import = Ui.Begin(() => OneForm.UserClick(multi.C<Button>("ImportExcelFileBtn")));
+                Ui.Answer("请确认以下设定", "确定");
+                Ui.ChooseFile(ThreeInvoices());
+                Ui.Answer("超过单张发票可开具的最大金额", "确定");
+                string legend = Ui.Answer("已导入并检查完成", "确定", 60000);
+                Ui.Wait(import);
+                Assert.Contains("共3张发票，其中1张", legend);
+                Assert.Contains("标识红色", legend);
+
+                Assert.Equal(3, Ui.Run(() => multi.Grid("BuyerListDgv").RowCount));
+                Assert.Equal("A1", ListCell(multi, 0, "单据号"));
+                Assert.Equal("TAXJ", ListCell(multi, 0, "购方税号"));
+                Assert.Equal("首单", ListCell(multi, 0, "备注"));
+                Assert.Equal("282.50", ListCell(multi, 0, "价税合计"));
+                Assert.Equal("正常", ListCell(multi, 1, "检查结果"));
+                Assert.Equal("有问题", ListCell(multi, 2, "检查结果"));
+                // the over-limit line was split, and the invoice needs more than one invoice
+                Assert.True(int.Parse(ListCell(multi, 1, "商品行数")) > 1);
+                Assert.True(int.Parse(ListCell(multi, 1, "发票张数")) > 1);
+
+                multi.SelectInvoice(0);
+                Assert.Equal(2, Ui.Run(() => multi.Grid("fpqd_PreviewDGV").RowCount));
+                Assert.Equal("小麦", multi.Goods(1, 1));
+
+                // 查找下一个问题行 goes to A2's faulty code
+                multi.ClickMenu("查找下一个问题行ToolStripMenuItem");
+                Assert.Equal(2, Ui.Run(() => multi.Grid("BuyerListDgv").CurrentRow.Index));
+                Assert.Equal(Color.Red, multi.GoodsColor(0, 8));
+
+                multi.EditGoods(0, 8, Wheat);
+                Ui.Until(() => multi.Grid("BuyerListDgv").Rows[2].Cells["检查结果"].Value.ToString() == "正常", "the edited invoice to be checked again");
+                multi.SelectInvoice(0);
+                multi.SelectInvoice(2);
+                Assert.Equal(Wheat, multi.Goods(0, 8));
+                Assert.Equal(Color.White, multi.GoodsColor(0, 8));
+            }
+        }
+
+        [Fact]
+        public void M21_RefusesSheetWithoutTheTemplateColumns()
+        {
+            string xls = OneForm.Xlsx(TestEnv.NewDir(), "lite.xlsx", OneForm.LiteHeader, new object[] { "稻谷", "", "吨", 1.0, 1.0, 1.0, 0.13, Rice });
+            using (MultiForm multi = new MultiForm())
+            {
+                multi.SetLimit("十万元版");
+                string text = multi.ImportList(xls, "不符合要求");
+                Assert.Contains("当前选择的Excel共有8列", text);
+                Assert.Contains("单据号、购方名称", text);
+                Assert.Null(Ui.Run(() => multi.Grid("BuyerListDgv").DataSource));
+            }
+        }
+    }
+}
