@@ -41,20 +41,20 @@ namespace EleInvoiceListHelper
             FileInfo file = new FileInfo(e.FullPath);
             string ext = file.Extension.ToUpper();
             if (ext != ".TXT" && ext != ".XML") { return; }
-            // 等待开票软件写完文件
+            // 等待开票软件写完文件；解析和保存在界面线程中依次进行（数据库连接不能同时使用）
             Thread.Sleep(300);
-            string resText;
-            try
-            {
-                resText = ParseInvoImpResHelper.ProcSingleResFile(file);
-                QryImpResFrm.SaveImpRes(file, resText);
-            }
-            catch (Exception ex)
-            {
-                resText = file.Name + " 读取失败：" + ex.Message + "\r\n";
-            }
             BeginInvoke(new Action(() =>
             {
+                string resText;
+                try
+                {
+                    resText = ParseInvoImpResHelper.ProcSingleResFile(file);
+                    QryImpResFrm.SaveImpRes(file, resText);
+                }
+                catch (Exception ex)
+                {
+                    resText = file.Name + " 读取失败：" + ex.Message + "\r\n";
+                }
                 resTb.AppendText(resText);
                 Activate();
             }));

@@ -323,23 +323,23 @@ namespace EleInvoicePrint
             {
                 return;
             }
-            // 等待开票软件写完文件
+            // 等待开票软件写完文件；解析和保存在界面线程中依次进行（数据库连接不能同时使用）
             Thread.Sleep(300);
-            DataTable fileRes = null;
-            try
-            {
-                fileRes = ReadImpResFile(e.FullPath);
-            }
-            catch (Exception ex)
-            {
-                AppendNewData2TxtFile(ErrLogFile, DateTime.Now.ToString() + "   开具结果文件读取失败：" + ex.Message);
-            }
-            if (fileRes == null)
-            {
-                return;
-            }
             BeginInvoke(new Action(() =>
             {
+                DataTable fileRes = null;
+                try
+                {
+                    fileRes = ReadImpResFile(e.FullPath);
+                }
+                catch (Exception ex)
+                {
+                    AppendNewData2TxtFile(ErrLogFile, DateTime.Now.ToString() + "   开具结果文件读取失败：" + ex.Message);
+                }
+                if (fileRes == null)
+                {
+                    return;
+                }
                 DataTable shownRes = qryInputRes_DGV.DataSource as DataTable;
                 if (shownRes != null)
                 {
