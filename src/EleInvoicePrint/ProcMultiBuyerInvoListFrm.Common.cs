@@ -111,6 +111,8 @@ namespace EleInvoicePrint
                 { "sl", ProdCntCb }, { "dj", ProdPriceCb }, { "je", ProdAmountCb }, { "slv", ProdTaxRateCb },
                 { "ssbm", ProdClassCodeCb }, { "bz", InvoNoteColNoCb },
             };
+            // 软件设定页的“进入批量商品编码查询”
+            linkLabel6.Links[0].LinkData = "https://bmjc.jss.com.cn/Contents/smartCode/web/index.html#/batch";
             FootPanel.Controls.Add(GoodsInfoDispLv);
             GoodsInfoDispLv.BringToFront();
         }
@@ -511,7 +513,7 @@ namespace EleInvoicePrint
         #region 公告、授权与加密锁
         private void getNoticeFromServ()
         {
-            ShowNoticeFromServ(TipsLabel, linkLabel6);
+            ShowNoticeFromServ(TipsLabel, null);
         }
 
         private void TipsScrollTimer_Tick(object sender, EventArgs e)

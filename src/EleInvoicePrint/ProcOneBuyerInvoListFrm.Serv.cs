@@ -40,7 +40,7 @@ namespace EleInvoicePrint
         }
 
         /// <summary>
-        /// 获取并显示公告（两个主窗体共用：滚动提示标签和链接标签）
+        /// 获取并显示公告（两个主窗体共用：滚动提示标签，以及链接标签“访问网站|使用教程|360误报处理”，没有时为null）
         /// </summary>
         internal static void ShowNoticeFromServ(Label TipsLabel, LinkLabel linkLabel6)
         {
@@ -66,6 +66,10 @@ namespace EleInvoicePrint
                 if (textNode != null && textNode.InnerText.Trim().Length > 0)
                 {
                     TipsLabel.Text = textNode.InnerText.Trim() + "   ";
+                }
+                if (linkLabel6 == null)
+                {
+                    return;
                 }
                 linkLabel6.Links.Clear();
                 foreach (XmlNode linkNode in noticeDoc.SelectNodes("notice/link"))
