@@ -29,7 +29,15 @@ namespace EleInvoicePrint.Tests
 
         private static string ListCell(MultiForm multi, int row, string col)
         {
-            return Ui.Run(() => multi.Grid("BuyerListDgv").Rows[row].Cells[col].Value.ToString());
+            return Ui.Run(() => ListText(multi, row, col));
+        }
+
+        /// <summary>
+        /// A cell of the invoice list, read on the UI thread (in a condition of Ui.Until).
+        /// </summary>
+        private static string ListText(MultiForm multi, int row, string col)
+        {
+            return multi.Grid("BuyerListDgv").Rows[row].Cells[col].Value.ToString();
         }
 
         [Fact]
@@ -87,6 +95,101 @@ namespace EleInvoicePrint.Tests
                 Assert.Contains("当前选择的Excel共有8列", text);
                 Assert.Contains("单据号、购方名称", text);
                 Assert.Null(Ui.Run(() => multi.Grid("BuyerListDgv").DataSource));
+            }
+        }
+            [Fact]
+        public void M22_CustomMappingIsRefusedWhenIncompleteThenSavedLoadedAndUsed()
+        {
+            string xls = OneForm.Xlsx(TestEnv.NewDir(), "custom.xlsx", new[] { "客户", "金额", "名称", "税率", "编码", "数量", "单价", "单号" },
+                new object[] { "丙公司", 226.0, "稻谷", 0.13, Rice, 2.0, 113.0, "C9" });
+            string[] fields = { "InvoOrderColNoCb", "BuyerNameColNoCb", "BuyerTaxNoColNoCb", "BuyerAddrTelColNoCb", "BuyerBankAcctColNoCb", "ProdNameCb", "ProdTypeCb",
+                "ProdPcsColCb", "ProdCntCb", "ProdPriceCb", "ProdAmountCb", "ProdTaxRateCb", "ProdClassCodeCb", "InvoNoteColNoCb" };
+            string[] cols = { "H", "A", "空", "空", "空", "C", "空", "空", "F", "G", "B", "D", "E", "空" };
+            using (MultiForm multi = new MultiForm())
+            {
+                Ui.Run(() =>
+                {
+                    OneForm.UserClick(multi.C<RadioButton>("SelUserExcelTypeRb"));
+                    for (int i = 0; i < fields.Length; i++) { multi.C<ComboBox>(fields[i]).SelectedItem = cols[i]; }
+                    multi.C<ComboBox>("InvoOrderColNoCb").SelectedItem = "空";
+                });
+                Assert.Contains("“单据号”必须选择所在的列", multi.Click("SaveXlsSeqSettingBtn", "必须选择", "确定"));
+                Ui.Run(() => multi.C<ComboBox>("InvoOrderColNoCb").SelectedItem = "A");
+                Assert.Contains("存在重复的列“A”", multi.Click("SaveXlsSeqSettingBtn", "重复", "确定"));
+                Ui.Run(() => multi.C<ComboBox>("InvoOrderColNoCb").SelectedItem = "H");
+                multi.Click("SaveXlsSeqSettingBtn", "保存成功", "确定");
+                Assert.Equal("user", OneForm.Config("SelExcelType"));
+                Assert.Equal("H", OneForm.Config("MultiExcelFormat/djhColNo"));
+            }
+            using (MultiForm again = new MultiForm(again: true))
+            {
+                Assert.Equal("C", Ui.Run(() => again.C<ComboBox>("ProdNameCb").Text));
+                again.SetLimit("十万元版");
+                Assert.Contains("已导入1条Excel数据", again.ImportList(xls));
+                Assert.Equal("C9", ListCell(again, 0, "单据号"));
+                Assert.Equal("丙公司", ListCell(again, 0, "购方名称"));
+                Assert.Equal("226", again.Goods(0, 6));
+            }
+        }
+
+        [Fact]
+        public void M23_DroppedSheetSavesNewCustomersThenInvoicesAndLinesAreDeleted()
+        {
+            string xls = MultiForm.Xlsx(
+                MultiForm.Line("A1", "甲公司", "稻谷", 1, 11.3, 11.3, Rice),
+                MultiForm.Line("A1", "甲公司", "小麦", 1, 11.3, 11.3, Wheat),
+                MultiForm.Line("B1", "乙公司", "稻谷", 1, 11.3, 11.3, Rice));
+            using (MultiForm multi = new MultiForm())
+            {
+                multi.SetLimit("十万元版");
+                Ui.Run(() => multi.C<CheckBox>("AutoSaveSellerInfoCb").Checked = true);
+                Ui.Do(() =>
+                {
+                    typeof(ProcMultiBuyerInvoListFrm).GetField("DragFilePathArr", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(multi.Form, new[] { xls });
+                    OneForm.Raise(multi.Grid("BuyerListDgv"), "OnDragDrop", new DragEventArgs(null, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+                }, "请确认以下设定", "确定", "已导入3条Excel数据", "确定");
+                Assert.Equal(new[] { "乙公司", "甲公司" }, SQLiteUtil.SQLiteHelper.SliteGetTabAllRecord(SQLiteUtil.SQLiteHelper.SysConfDbFullName, "gfxx").Rows.Cast<System.Data.DataRow>().Select(r => r["gfmc"].ToString()).OrderBy(n => n));
+                Assert.Equal("33.90", Ui.Run(() => multi.C<StatusStrip>("statusStrip1").Items["ImpTotalAmntTssl"].Text).Split('：')[1].Replace("元", ""));
+
+                multi.SelectInvoice(0);
+                Ui.Run(() => multi.Grid("fpqd_PreviewDGV").CurrentCell = multi.Grid("fpqd_PreviewDGV").Rows[1].Cells[1]);
+                multi.ClickMenu("DelCurRowTsml", "确定删除第2行商品吗", "是");
+                Assert.Equal("1", ListCell(multi, 0, "商品行数"));
+                Assert.Equal("11.30", ListCell(multi, 0, "价税合计"));
+
+                Ui.Run(() => { multi.Grid("BuyerListDgv").ClearSelection(); multi.Grid("BuyerListDgv").Rows[1].Selected = true; });
+                multi.ClickMenu("删除选择ToolStripMenuItem", "确定要删除选中的1张发票吗", "是");
+                Assert.Equal(1, Ui.Run(() => multi.Grid("BuyerListDgv").RowCount));
+                Assert.Equal("A1", ListCell(multi, 0, "单据号"));
+            }
+        }
+
+        [Fact]
+        public void M24_DownloadsTheDefaultTemplate()
+        {
+            string dir = TestEnv.NewDir();
+            using (MultiForm multi = new MultiForm())
+            {
+                Ui.Pending pending = Ui.Begin(() => OneForm.UserClick(multi.C<Button>("DownloadDefaultExcelBtn")));
+                Ui.ChooseFolder(dir);
+                Ui.Answer("模板文件下载成功", "确定");
+                Ui.Wait(pending);
+            }
+            System.Data.DataTable template = new ExcelHelper.ExcelHelp().ExcelToTable(System.IO.Path.Combine(dir, "多购方导入模板.xls"));
+            Assert.Equal(MultiForm.Header, template.Columns.Cast<System.Data.DataColumn>().Select(c => c.ColumnName));
+        }
+
+        [Fact]
+        public void M25_EditingQuantityRecalculatesAmountAndTax()
+        {
+            using (MultiForm multi = new MultiForm())
+            {
+                multi.SetLimit("十万元版");
+                multi.ImportList(MultiForm.Xlsx(MultiForm.Line("A1", "甲公司", "稻谷", 2, 113, 226, Rice)));
+                multi.EditGoods(0, 4, "3");
+                Assert.Equal("339", multi.Goods(0, 6));
+                Ui.Until(() => ListText(multi, 0, "价税合计") == "339.00", "the invoice to be checked again");
+                Assert.Equal("39.00", ListCell(multi, 0, "税额"));
             }
         }
     }
