@@ -43,12 +43,10 @@ namespace EleInvoicePrint
         private TipsPopupFrm TispPopupFrm = null;               // 电子发票导入结果实时提示窗体
         private QryFormHelper.FormQueryProdTaxCode QueryProdTaxCodeForm = null;
 
-        private BackgroundWorker DelDgvRowBgWorker;
         private BackgroundWorker InputUserProdCodeBgWorker;
 
         private DataTable BuyerInfoDatTab = null;
         private DataTable GoodsInfoDatTab = null;
-        private ProdListChkResStruct CurProdListChkRes = new ProdListChkResStruct();
 
         private int CurCellColIndex = 0;
         private int CurCellRowIndex = 0;
@@ -82,7 +80,6 @@ namespace EleInvoicePrint
         private bool fFpqdPreviewDgvSlvSelCbChg = false;
         private bool fImportXlsProdTaxCodeErr = false;
         private bool fIncTaxImport = false;
-        private bool fInvoListRowChg = false;
         private bool fUserCloseWindform = false;
         private bool fInitializing = true;
         private EnumInvoOutMode gInvoOutMode = EnumInvoOutMode.SEL_EXCEL_SEQ;

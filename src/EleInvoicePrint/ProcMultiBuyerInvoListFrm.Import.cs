@@ -287,6 +287,7 @@ namespace EleInvoicePrint
 
             int goodsRowCnt = ImpInvoList.Sum(invo => invo.GoodsTab.Rows.Count);
             OpTipsLabTssl.Text = "已导入" + goodsRowCnt + "条Excel数据！";
+            OpTipsLabTssl.ForeColor = SystemColors.ControlText;
             string errDesc = ChkResErrDesc(allChkRes);
             if (errDesc.Length > 0)
             {
@@ -424,7 +425,6 @@ namespace EleInvoicePrint
             {
                 return;
             }
-            fInvoListRowChg = false;
             ChkInvo(SelInvo);
             ProcSetpTspb.Visible = false;
             UpdateInvoListRow(SelInvo);

@@ -54,7 +54,7 @@ namespace EleInvoicePrint
                 MessageBoxEx.Show(this, "请先将Excel清单导入助手软件后再进行此操作！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
-            if (fpqd_PreviewDGV.IsCurrentCellInEditMode || fInvoListRowChg)
+            if (fpqd_PreviewDGV.IsCurrentCellInEditMode)
             {
                 MessageBoxEx.Show(this, "清单正在修改！\r\n请完成修改后再生成发票文件！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;

@@ -664,7 +664,7 @@ namespace EleInvoicePrint
         }
 
         /// <summary>
-        /// 发票限额改变：停止输入后自动保存，已检查的发票列表按新限额重新检查
+        /// 发票限额改变：停止输入后自动保存（生成开票文件时按当前的发票限额拆分发票）
         /// </summary>
         private void FpxeValTb_TextChanged(object sender, EventArgs e)
         {

@@ -192,5 +192,20 @@ namespace EleInvoicePrint.Tests
                 Assert.Equal("39.00", ListCell(multi, 0, "税额"));
             }
         }
+            [Fact]
+        public void M26_CodeVersionAndLimitAreSavedAfterTyping()
+        {
+            using (MultiForm multi = new MultiForm())
+            {
+                Ui.Run(() =>
+                {
+                    OneForm.Pick(multi.C<ComboBox>("FpXeMcCb"), "自定义");
+                    multi.C<TextBox>("FpxeValTb").Text = "50000";
+                    multi.C<TextBox>("BmbbhTb").Text = "47.0";
+                });
+                Ui.Until(() => OneForm.Config("fpxe") == "50000" && OneForm.Config("ssbmbbh") == "47.0", "the limit and the code version to be saved");
+                Assert.Equal("50000", Ui.Run(() => multi.C<TextBox>("FpLxXeTb").Text));
+            }
+        }
     }
 }

@@ -300,5 +300,54 @@ namespace EleInvoicePrint.Tests
             Assert.Single(Directory.GetFiles(dir, "SysConf.db_*.rec"));
             Assert.True(File.Exists(Path.Combine(dir, "SoftCfg.conf.bak")));
         }
+            [Fact]
+        public void M18_DefaultCodeIsLookedUpAndRatePolicyNeedsZeroRateType()
+        {
+            using (MultiForm multi = new MultiForm())
+            {
+                Ui.Run(() =>
+                {
+                    OneForm.ShowPage(multi.C<CheckBox>("SelDefaultProdCode_cb"));
+                    multi.C<CheckBox>("SelDefaultProdCode_cb").Checked = true;
+                    multi.C<TextBox>("DefaultProdCode_tb").Text = "1010101030";
+                });
+                OneForm.PickFirstCode();
+                Assert.Equal("1010101030000000000", Ui.Run(() => multi.C<TextBox>("DefaultProdCode_tb").Text));
+                multi.Click("ProdCodeAndInvoLimtSetBtn", "保存成功", "确定");
+                Assert.Equal("1010101030000000000", OneForm.Config("DefaultProdCode"));
+
+                Ui.Run(() =>
+                {
+                    OneForm.UserClick(multi.C<CheckBox>("SelSingleSlv_cb"));
+                    multi.C<ComboBox>("SoftSelSlv_cb").SelectedItem = "0%";
+                    multi.C<ComboBox>("lsvbs_cb").SelectedItem = "";
+                });
+                multi.Click("slv_yhzc_btm", "请选择“零税率类型”", "确定");
+                Ui.Run(() => multi.C<ComboBox>("lsvbs_cb").SelectedItem = "免税");
+                multi.Click("slv_yhzc_btm", "保存成功", "确定");
+                Assert.Equal("0%", OneForm.Config("SoftSelSlvVal"));
+                Assert.Equal("免税", OneForm.Config("LsvBs"));
+            }
+        }
+
+        [Fact]
+        public void M19_ProductCodeTypedInGridIsLookedUpAndSaved()
+        {
+            using (MultiForm multi = new MultiForm(seed: () => OneForm.Insert("spbm", "spmc", "玉米", "ggxh", "", "ssbm", "101", "ssflmc", "***", "slv", "0.09", "sfxsyhzc", "否", "yhzclx", "", "lslbs", "")))
+            {
+                multi.Click("QryProdTaxCodeBtn");
+                Ui.Run(() =>
+                {
+                    DataGridView grid = multi.Grid("ProdTaxCodeDgv");
+                    grid.CurrentCell = grid.Rows[0].Cells["ssbm"];
+                    grid.BeginEdit(true);
+                    grid.EditingControl.Text = "1010101030";
+                });
+                OneForm.PickFirstCode();
+                DataRow row = Table("spbm").Rows[0];
+                Assert.Equal("1010101030000000000", row["ssbm"]);
+                Assert.Equal("谷物", row["ssflmc"]);
+            }
+        }
     }
 }
