@@ -866,6 +866,11 @@ namespace EleInvoicePrint
             // 
             this.ChkUsbKeyTimer.Tick += new System.EventHandler(this.ChkUsbKeyTimer_Tick);
             // 
+            // InvoListCellValChgDelayTimer
+            // 
+            this.InvoListCellValChgDelayTimer.Interval = 100;
+            this.InvoListCellValChgDelayTimer.Tick += new System.EventHandler(this.InvoListCellValChgDelayTimer_Tick);
+            // 
             // ChkUserLoginStateTimer
             // 
             this.ChkUserLoginStateTimer.Interval = 50000;

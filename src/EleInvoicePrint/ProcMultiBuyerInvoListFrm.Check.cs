@@ -1584,7 +1584,7 @@ namespace EleInvoicePrint
             {
                 if (ColIndex != 255 && (QueryProdTaxCodeForm == null || QueryProdTaxCodeForm.IsDisposed || !QueryProdTaxCodeForm.Visible))
                 {
-                    BeginInvoke(new Action(ChkSelInvo));
+                    InvoListCellValChgDelayTimer.Start();
                 }
                 return;
             }
@@ -1765,7 +1765,7 @@ namespace EleInvoicePrint
             }
 
             //重新检查当前发票（编辑结束之后）
-            BeginInvoke(new Action(ChkSelInvo));
+            InvoListCellValChgDelayTimer.Start();
             fpqd_PreviewDGV.Focus();
         }
 

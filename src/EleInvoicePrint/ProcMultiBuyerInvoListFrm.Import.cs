@@ -431,6 +431,15 @@ namespace EleInvoicePrint
         }
 
         /// <summary>
+        /// 销货清单的单元格修改结束后重新检查选中的发票
+        /// </summary>
+        private void InvoListCellValChgDelayTimer_Tick(object sender, EventArgs e)
+        {
+            InvoListCellValChgDelayTimer.Stop();
+            ChkSelInvo();
+        }
+
+        /// <summary>
         /// 单元格是否标识了问题（税收分类简称为“***”，或商品信息、税率、编码单元格的底色不是白色）
         /// </summary>
         private static bool IsProblemRow(MultiInvoInfo invo, int row)
