@@ -180,7 +180,7 @@ namespace EleInvoicePrint.Tests
         }
 
         [Fact]
-        public void M25_EditingQuantityRecalculatesAmountAndTax()
+        public void M25_EditingQuantityAndPickingRateRecalculateAmountAndTax()
         {
             using (MultiForm multi = new MultiForm())
             {
@@ -190,6 +190,21 @@ namespace EleInvoicePrint.Tests
                 Assert.Equal("339", multi.Goods(0, 6));
                 Ui.Until(() => ListText(multi, 0, "价税合计") == "339.00", "the invoice to be checked again");
                 Assert.Equal("39.00", ListCell(multi, 0, "税额"));
+
+                // the tax-rate picker over the rate cell
+                Ui.Run(() =>
+                {
+                    DataGridView grid = multi.Grid("fpqd_PreviewDGV");
+                    grid.CurrentCell = grid.Rows[0].Cells[7];
+                    grid.BeginEdit(true);
+                    ComboBox picker = multi.C<ComboBox>("SlvSelCb");
+                    Assert.True(picker.Visible);
+                    OneForm.Pick(picker, "0.09");
+                    grid.EndEdit();
+                    OneForm.Raise(picker, "OnLeave");
+                });
+                Assert.Equal("0.09", multi.Goods(0, 7));
+                Ui.Until(() => ListText(multi, 0, "税额") == "27.99", "the new rate's tax");
             }
         }
             [Fact]
