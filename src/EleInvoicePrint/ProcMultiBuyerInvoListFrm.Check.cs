@@ -77,8 +77,6 @@ namespace EleInvoicePrint
             decimal decTmp = 0.1M;
             decimal.TryParse(FpxeValTb.Text.Trim(), out decTmp);
             int nFstVal = 100;
-            // Choosing "不再提醒" sets this flag. From then on, over-long names and specifications are
-            // only marked red and no more dialogs appear. Choosing "自动截取" sets fAutoCutPrdtNameLen
             bool fIgnoreNameLenErrChk = false;                  // 忽略名称长度错误检查        
             bool fAutoCutPrdtNameLen = false;                   // 自动截取商品名称或金额           
             bool fOvLmtSplitInvAct = false;
@@ -134,8 +132,6 @@ namespace EleInvoicePrint
                             else if (!fIgnoreNameLenErrChk)
                             {
                                 msgTips = "清单的第" + (i + 1).ToString() + "行的商品名称长度【" + nMoreBytesLen + "个字节】超过" + nFstVal + "个字节！\r\n请将商品名称控制在" + nFstVal + "个字符以内！\r\n提示：一个中文字符占2个字节，一个英文字符占1个字节。";
-                                // Yes = "继续检查"/"确定", No = "自动截取", Cancel = "不再提醒". When called for
-                                // the split check, the dialog has no "不再提醒" option.
                                 if (fSplitAmntNeedTips)
                                     dlgRes = MessageBoxEx.Show(this, msgTips, "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, "确定", "自动截取");
                                 else
@@ -420,7 +416,6 @@ namespace EleInvoicePrint
                     {
                         fTaxRateGeted = true;
                         decGoodsTaxRate = decGoodsSltSlv;
-                        // into the rate cell instead of "0", unless that text is "正常税率".
                         if (SoftSelSlv_cb.Text.Trim() == "0%" && lsvbs_cb.Text.Trim().Length > 0 && lsvbs_cb.Text != "正常税率")
                         {
                             fpqd_PreviewDGV.Rows[i].Cells[7].Value = lsvbs_cb.Text.Trim();
@@ -437,7 +432,6 @@ namespace EleInvoicePrint
                         }
                         else
                         {
-                            // Zero-rate type codes: 免税 → "1", 不征税 → "2", 普通零税率 → "3". A code of
                             string lslbsInfo = lsvbs_cb.Text.Trim();
                             if (lslbsInfo.Equals("免税"))
                             {
@@ -502,7 +496,6 @@ namespace EleInvoicePrint
                             fpqd_PreviewDGV.Rows[i].Cells[7].Style.BackColor = System.Drawing.Color.White;  // 把因为检查出不满足时的背景修改回来
                             fpqd_PreviewDGV.Rows[i].Cells["sfxsyhzc"].Value = drArr[0]["sfxsyhzc"].ToString() == "是" ? "1" : "0";
                             fpqd_PreviewDGV.Rows[i].Cells["yhzclx"].Value = drArr[0]["yhzclx"].ToString();
-                            // from yhzclx, but only when sfxsyhzc is "是".
                             if (SQLiteHelperSpbmTab.Columns.Contains("lslbs"))
                             {
                                 string lslbsInfo = drArr[0]["lslbs"].ToString().Trim();
@@ -593,7 +586,6 @@ namespace EleInvoicePrint
                 }
                 else
                 {
-                    // The text rates 免税, 不征税 and 普通零税率 count as rate 0. Only 免税 and 不征税 also set
                     decGoodsTaxRate = 0.0M;
                     if (CurText.Equals("免税"))
                     {
@@ -1759,7 +1751,6 @@ namespace EleInvoicePrint
                 else
                 {
                     decimal.TryParse(fpqd_PreviewDGV.Rows[RowIndex].Cells[6].Value.ToString().Trim(), out TmpVal22);
-                    // such as 免税, TmpTaxSlv stays 0, so the amount is unchanged.
                     TmpVal22 = decimal.Round(TmpVal22 / ((decimal)1.00 + TmpTaxSlv), 2, MidpointRounding.AwayFromZero);
                 }
             }

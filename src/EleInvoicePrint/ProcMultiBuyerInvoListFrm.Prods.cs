@@ -37,7 +37,6 @@ namespace EleInvoicePrint
                 //第一步： 将数据总页数 赋值给 page label
                 RecQryPara.TotalRecPages = RecQryPara.TotalRecCnt / RecQryPara.DispRecCntPerPage +
                              (RecQryPara.TotalRecCnt % RecQryPara.DispRecCntPerPage == 0 ? 0 : 1);
-                //第二部 如果查询的是前 default cnt nums 如果大于1 
                 if (RecQryPara.TotalRecPages > 1)
                 {
                     NextPageLk.Enabled = true;
@@ -833,8 +832,6 @@ namespace EleInvoicePrint
             if (SQLiteUtil.SQLiteHelper.SliteUpdateValue(SQLiteHelper.SysConfDbFullName, "spbm", "id", StrActiveId, new SQLiteUtil.SliteMultItems[] { singleItem }))
             {
                 String StrSlvItemVal = ProdTaxCodeDgv.CurrentCell.Value.ToString().Trim(); // 本次修改的值，按所改的列联动调整相关列
-                // anything but "是" clears the relief type, and an empty relief type sets relief to
-                // "否". The follow-up writes reuse singleItem, and their results are not checked.
                 if (ProdTaxCodeDgv.Columns[e.ColumnIndex].Name == "slv")
                 {
                     //把零税率标识设空

@@ -213,7 +213,6 @@ namespace EleInvoicePrint
                 MessageBoxEx.Show(this, "软件当前税率选择使用优惠政策，请选择“优惠政策类型”！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
-            // zero-rate type is "免税" or "不征税" and a relief type is chosen. The user may still save
             if((lsvbs_cb.Text == "免税" || lsvbs_cb.Text == "不征税") && YyhzclxComb.Text != "")
             {
                 if (lsvbs_cb.Text != YyhzclxComb.Text)

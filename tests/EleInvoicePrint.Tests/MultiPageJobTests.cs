@@ -283,7 +283,7 @@ namespace EleInvoicePrint.Tests
         }
 
         [Fact]
-        public void M17_BacksUpDatabaseAndSettings()
+        public void M17_BacksUpDatabaseAndSettingsAndRestoresSettings()
         {
             string dir = TestEnv.NewDir();
             using (MultiForm multi = new MultiForm())
@@ -296,9 +296,18 @@ namespace EleInvoicePrint.Tests
                 Ui.ChooseFolder(dir);
                 Ui.Answer("备份成功", "确定");
                 Ui.Wait(pending);
+                Assert.Single(Directory.GetFiles(dir, "SysConf.db_*.rec"));
+
+                Ui.Run(() => OneForm.UserClick(multi.C<RadioButton>("SelEleInvoRb")));
+                Assert.Equal("dzfp", OneForm.Config("fplx"));
+                Program.mutex = new System.Threading.Mutex();
+                pending = Ui.Begin(() => OneForm.UserClick(multi.C<Button>("SysCfgRestoreBtn")));
+                Ui.ChooseFile(Path.Combine(dir, "SoftCfg.conf.bak"));
+                Ui.Answer("还原成功", "确定");
+                // the restart that follows can't start a second test runner
+                Assert.True(pending.Done.WaitOne(30000));
+                Assert.Equal("zzfp", OneForm.Config("fplx"));
             }
-            Assert.Single(Directory.GetFiles(dir, "SysConf.db_*.rec"));
-            Assert.True(File.Exists(Path.Combine(dir, "SoftCfg.conf.bak")));
         }
             [Fact]
         public void M18_DefaultCodeIsLookedUpAndRatePolicyNeedsZeroRateType()
