@@ -135,12 +135,7 @@ namespace EleInvoicePrint
 
         private void CustomerDgv_RowContextMenuStripNeeded(object sender, DataGridViewRowContextMenuStripNeededEventArgs e)
         {
-            if (!CustomerDgv.Rows[e.RowIndex].Selected)
-            {
-                CustomerDgv.ClearSelection();
-                CustomerDgv.Rows[e.RowIndex].Selected = true;
-            }
-            e.ContextMenuStrip = CustomerCms;
+            e.ContextMenuStrip = RowMenuStrip(CustomerDgv, e.RowIndex, CustomerCms);
         }
 
         /// <summary>
@@ -235,17 +230,25 @@ namespace EleInvoicePrint
         /// </summary>
         private void CustomerDgv_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
-            string fieldVal = Convert.ToString(CustomerDgv.CurrentCell.Value).Trim();
-            if (CustomerInfoDgvCellValBak == fieldVal)
-            {
-                return;
-            }
-            string recordId = CustomerDgv.CurrentRow.Cells["id"].Value.ToString().Trim();
-            SliteMultItems[] UpItems = { new SliteMultItems { name = CustomerDgv.Columns[CustomerDgv.CurrentCell.ColumnIndex].Name, val = fieldVal } };
-            if (SQLiteHelper.SliteUpdateValue(SQLiteHelper.SysConfDbFullName, "gfxx", "id", recordId, UpItems))
+            if (SaveEditedCell(CustomerDgv, "gfxx", CustomerInfoDgvCellValBak))
             {
                 ReloadBuyerInfoDatTab();
             }
+        }
+
+        /// <summary>
+        /// 表格中修改的单元格保存到数据表中id相同的记录（列名即字段名）；值未改变或保存失败时返回false
+        /// </summary>
+        private static bool SaveEditedCell(DataGridView grid, string tabName, string cellValBak)
+        {
+            string fieldVal = Convert.ToString(grid.CurrentCell.Value).Trim();
+            if (cellValBak == fieldVal)
+            {
+                return false;
+            }
+            string recordId = grid.CurrentRow.Cells["id"].Value.ToString().Trim();
+            SliteMultItems[] UpItems = { new SliteMultItems { name = grid.Columns[grid.CurrentCell.ColumnIndex].Name, val = fieldVal } };
+            return SQLiteHelper.SliteUpdateValue(SQLiteHelper.SysConfDbFullName, tabName, "id", recordId, UpItems);
         }
 
         private void CustomerDgv_DataSourceChanged(object sender, EventArgs e)
@@ -273,6 +276,19 @@ namespace EleInvoicePrint
         private void CustomerDgv_DragLeave(object sender, EventArgs e)
         {
             DragFilePathArr = null;
+        }
+
+        /// <summary>
+        /// 表格的右键菜单：鼠标所在的行未选中时只选中该行，菜单作用于选中的行
+        /// </summary>
+        private static ContextMenuStrip RowMenuStrip(DataGridView grid, int rowIndex, ContextMenuStrip menu)
+        {
+            if (!grid.Rows[rowIndex].Selected)
+            {
+                grid.ClearSelection();
+                grid.Rows[rowIndex].Selected = true;
+            }
+            return menu;
         }
 
         /// <summary>

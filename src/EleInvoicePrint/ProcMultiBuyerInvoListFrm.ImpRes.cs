@@ -218,12 +218,7 @@ namespace EleInvoicePrint
             {
                 return;
             }
-            if (!qryInputRes_DGV.Rows[e.RowIndex].Selected)
-            {
-                qryInputRes_DGV.ClearSelection();
-                qryInputRes_DGV.Rows[e.RowIndex].Selected = true;
-            }
-            e.ContextMenuStrip = InvoImportResOpMunuStrip;
+            e.ContextMenuStrip = RowMenuStrip(qryInputRes_DGV, e.RowIndex, InvoImportResOpMunuStrip);
         }
 
         /// <summary>

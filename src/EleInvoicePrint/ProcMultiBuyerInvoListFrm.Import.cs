@@ -626,12 +626,7 @@ namespace EleInvoicePrint
 
         private void gfxxYl_DGV_RowContextMenuStripNeeded(object sender, DataGridViewRowContextMenuStripNeededEventArgs e)
         {
-            if (!BuyerListDgv.Rows[e.RowIndex].Selected)
-            {
-                BuyerListDgv.ClearSelection();
-                BuyerListDgv.Rows[e.RowIndex].Selected = true;
-            }
-            e.ContextMenuStrip = BuyerListDgvCms;
+            e.ContextMenuStrip = RowMenuStrip(BuyerListDgv, e.RowIndex, BuyerListDgvCms);
         }
 
         /// <summary>

@@ -1159,12 +1159,7 @@ namespace EleInvoicePrint
         private void ProdTaxCodeDgv_RowContextMenuStripNeeded(object sender, DataGridViewRowContextMenuStripNeededEventArgs e)
         {
             // 先选中鼠标所在的行（已选中多行时保持选择），右键菜单作用于选中的行
-            if (!ProdTaxCodeDgv.Rows[e.RowIndex].Selected)
-            {
-                ProdTaxCodeDgv.ClearSelection();
-                ProdTaxCodeDgv.Rows[e.RowIndex].Selected = true;
-            }
-            e.ContextMenuStrip = ProdTaxCodeCms;
+            e.ContextMenuStrip = RowMenuStrip(ProdTaxCodeDgv, e.RowIndex, ProdTaxCodeCms);
         }
 
         /// <summary>

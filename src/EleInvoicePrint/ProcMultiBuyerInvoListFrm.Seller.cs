@@ -524,14 +524,7 @@ namespace EleInvoicePrint
         /// </summary>
         private void SellerInfoDgv_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
-            string fieldVal = Convert.ToString(SellerInfoDgv.CurrentCell.Value).Trim();
-            if (SellerInfoDgvCellValBak == fieldVal)
-            {
-                return;
-            }
-            string recordId = SellerInfoDgv.CurrentRow.Cells["id"].Value.ToString().Trim();
-            SliteMultItems[] UpItems = { new SliteMultItems { name = SellerInfoDgv.Columns[SellerInfoDgv.CurrentCell.ColumnIndex].Name, val = fieldVal } };
-            if (SQLiteHelper.SliteUpdateValue(SQLiteHelper.SysConfDbFullName, "xfxx", "id", recordId, UpItems))
+            if (SaveEditedCell(SellerInfoDgv, "xfxx", SellerInfoDgvCellValBak))
             {
                 string curSeller = xfmcOuputTb.Text.Trim();
                 LoadSellerNames();
