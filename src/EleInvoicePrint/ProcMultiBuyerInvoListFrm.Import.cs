@@ -276,14 +276,18 @@ namespace EleInvoicePrint
                 ReloadBuyerInfoDatTab();
             }
 
+            // 列出发票后逐张选中并检查，检查中的提示针对列表中选中的发票
+            BindImpInvoList();
             ProdListChkResStruct allChkRes = new ProdListChkResStruct();
             foreach (MultiInvoInfo invo in ImpInvoList)
             {
+                SelectInvo(invo);
                 ChkInvo(invo);
+                UpdateInvoListRow(invo);
                 allChkRes = MergeChkRes(allChkRes, invo.ChkRes);
             }
             ProcSetpTspb.Visible = false;
-            BindImpInvoList();
+            SelectInvo(ImpInvoList[0]);
 
             int goodsRowCnt = ImpInvoList.Sum(invo => invo.GoodsTab.Rows.Count);
             OpTipsLabTssl.Text = "已导入" + goodsRowCnt + "条Excel数据！";
