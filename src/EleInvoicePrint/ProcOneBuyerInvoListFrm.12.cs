@@ -123,11 +123,12 @@ namespace EleInvoicePrint
                     {
                         // Errors while updating the combo list are ignored so that the grid and
                         // database removal continue.
-                        if (xfmcOuputTb.Items.Contains(sliteWhereItem.val))
+                        string sellerName = SellerInfoDgv.SelectedRows[0].Cells["xfmc"].Value.ToString().Trim();
+                        if (xfmcOuputTb.Items.Contains(sellerName))
                         {
-                            xfmcOuputTb.Items.Remove(sliteWhereItem.val);
+                            xfmcOuputTb.Items.Remove(sellerName);
                         }
-                        xfmcOuputTb.AutoCompleteCustomSource.Remove(sliteWhereItem.val);
+                        xfmcOuputTb.AutoCompleteCustomSource.Remove(sellerName);
                     }
                     catch
                     {

@@ -391,6 +391,7 @@ namespace EleInvoicePrint.Tests
                 Ui.Run(() => { Grid(one, "SellerInfoDgv").ClearSelection(); Grid(one, "SellerInfoDgv").Rows[1].Selected = true; });
                 Click(one, "DelSellerInfoBtn", "确定要删除选中行的数据吗", "是", "已成功删除", "确定");
                 Assert.Equal(1, Table("xfxx").Rows.Count);
+                Assert.Equal(new[] { "", Table("xfxx").Rows[0]["xfmc"].ToString() }, Ui.Run(() => one.C<ComboBox>("xfmcOuputTb").Items.Cast<object>().Select(o => o.ToString()).ToArray()));
             }
         }
 
