@@ -196,11 +196,11 @@ namespace EleInvoicePrint
                 return;
             }
             int delCnt = 0;
-            foreach (DataGridViewRow row in qryInputRes_DGV.SelectedRows.Cast<DataGridViewRow>().ToList())
+            foreach (DataRow row in qryInputRes_DGV.SelectedRows.Cast<DataGridViewRow>().Select(r => ((DataRowView)r.DataBoundItem).Row).ToList())
             {
-                if (SQLiteHelper.SliteMultCondDelTabRecord(SQLiteHelper.SysConfDbFullName, "ImportRes", new SliteMultItems { name = "id", val = row.Cells["id"].Value.ToString() }))
+                if (SQLiteHelper.SliteMultCondDelTabRecord(SQLiteHelper.SysConfDbFullName, "ImportRes", new SliteMultItems { name = "id", val = row["id"].ToString() }))
                 {
-                    qryInputRes_DGV.Rows.Remove(row);
+                    row.Table.Rows.Remove(row);
                     delCnt++;
                 }
             }

@@ -153,7 +153,7 @@ namespace EleInvoicePrint
                 {
                     continue;
                 }
-                xmlDoc.SelectSingleNode("Kp/Fpxx/Zsl").InnerText = fpsjNode.ChildNodes.Count.ToString();
+                xmlDoc.SelectSingleNode("Kp/Fpxx/Zsl").InnerText = fpsjNode.SelectNodes("Fp").Count.ToString();
                 string fileName = fSingleFile ? "发票文件_" + stamp + ".xml" : (MultXmlFileAddCustNameCb.Checked ? invo.Gfmc + "_" : "") + "发票文件_" + invo.Djh + "_" + stamp + ".xml";
                 foreach (char ch in Path.GetInvalidFileNameChars()) { fileName = fileName.Replace(ch, '_'); }
                 xmlDoc.Save(Path.Combine(dirPath, fileName));

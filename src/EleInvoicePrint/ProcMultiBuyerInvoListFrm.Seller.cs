@@ -287,13 +287,13 @@ namespace EleInvoicePrint
                 string sellerName = SellerInfoDgv.SelectedRows[0].Cells["xfmc"].Value.ToString().Trim();
                 if (SQLiteHelper.SliteMultCondDelTabRecord(SQLiteHelper.SysConfDbFullName, "xfxx", new SliteMultItems[] { sliteWhereItem }))
                 {
-                    xfmcOuputTb.Items.Remove(sellerName);
-                    xfmcOuputTb.AutoCompleteCustomSource.Remove(sellerName);
                     if (xfmcOuputTb.Text.Trim() == sellerName)
                     {
                         xfmcOuputTb.Text = "";
                         FillSellerInfo("");
                     }
+                    xfmcOuputTb.Items.Remove(sellerName);
+                    xfmcOuputTb.AutoCompleteCustomSource.Remove(sellerName);
                     SellerInfoDgv.Rows.RemoveAt(SellerInfoDgv.SelectedRows[0].Index);
                     OkDelCnt++;
                 }

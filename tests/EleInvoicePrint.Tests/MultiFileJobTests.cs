@@ -40,7 +40,9 @@ namespace EleInvoicePrint.Tests
         {
             XmlDocument doc = new XmlDocument();
             doc.Load(file);
-            return doc.SelectNodes("Kp/Fpxx/Fpsj/Fp");
+            XmlNodeList fps = doc.SelectNodes("Kp/Fpxx/Fpsj/Fp");
+            Assert.Equal(fps.Count.ToString(), doc.SelectSingleNode("Kp/Fpxx/Zsl").InnerText);
+            return fps;
         }
 
         [Fact]

@@ -37,6 +37,11 @@ namespace EleInvoicePrint.Tests
             return Ui.Run(() => multi.Grid("qryInputRes_DGV").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[col].Value.ToString()).ToArray());
         }
 
+        private static void SelectResult(MultiForm multi, string docNo)
+        {
+            Ui.Run(() => { DataGridView grid = multi.Grid("qryInputRes_DGV"); grid.ClearSelection(); grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells["ImportDocNo"].Value.ToString() == docNo).Selected = true; });
+        }
+
         [Fact]
         public void M40_ReadsResultFilesByHandAndByDropThenQueriesByResultAndDate()
         {
@@ -86,10 +91,11 @@ namespace EleInvoicePrint.Tests
             {
                 OneForm.Insert("ImportRes", "ImportDocNo", "A001", "ImportRetCode", "1", "InvoDate", "2023-01-05", "InvoQrCode", "01,10,044001900111,12345678");
                 OneForm.Insert("ImportRes", "ImportDocNo", "B002", "ImportRetCode", "0", "InvoDate", "2023-01-06");
+                OneForm.Insert("ImportRes", "ImportDocNo", "C003", "ImportRetCode", "0", "InvoDate", "2023-01-07");
             }))
             {
                 multi.Click("qryInputRes_btm");
-                Ui.Run(() => { DataGridView grid = multi.Grid("qryInputRes_DGV"); grid.ClearSelection(); grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells["ImportDocNo"].Value.ToString() == "A001").Selected = true; });
+                SelectResult(multi, "A001");
                 Assert.Contains("044001900111", multi.ClickMenu("ViewInvoQrCodeTsmi", "发票二维码", "确定"));
 
                 string xls = Path.Combine(TestEnv.NewDir(), "res.xls");
@@ -99,15 +105,16 @@ namespace EleInvoicePrint.Tests
                 Ui.Wait(export);
                 Assert.True(File.Exists(xls));
 
+                SelectResult(multi, "B002");
                 multi.ClickMenu("DelInvoResTsmi", "确定要删除选中行的开具结果吗", "是", "已成功删除1条记录", "确定");
-                Assert.Equal(new[] { "B002" }, GridColumn(multi, "ImportDocNo"));
-                Assert.Equal(1, ImportResCount());
+                Assert.Equal(new[] { "C003", "A001" }, GridColumn(multi, "ImportDocNo"));
+                Assert.Equal(2, ImportResCount());
                 Ui.Run(() => multi.Grid("qryInputRes_DGV").Rows[0].Selected = true);
                 Assert.Contains("没有发票二维码", multi.ClickMenu("ViewInvoQrCodeTsmi", "发票二维码", "确定"));
 
                 multi.Click("ClearQryInputRes_btm");
                 Assert.Null(Ui.Run(() => multi.Grid("qryInputRes_DGV").DataSource));
-                Assert.Equal(1, ImportResCount());
+                Assert.Equal(2, ImportResCount());
             }
         }
 

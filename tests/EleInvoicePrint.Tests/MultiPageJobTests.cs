@@ -210,6 +210,7 @@ namespace EleInvoicePrint.Tests
                 multi.ClickMenu("SellerDelTsmi", "确定要删除选中行的数据吗", "是", "已成功删除1条记录", "确定");
                 Assert.Empty(Table("xfxx").Rows);
                 Assert.DoesNotContain("己公司", Ui.Run(() => multi.C<ComboBox>("xfmcOuputTb").Items.Cast<object>().Select(o => o.ToString()).ToArray()));
+                Assert.Equal(new[] { "", "", "", "" }, Ui.Run(() => new[] { multi.C<ComboBox>("xfmcOuputTb").Text, multi.C<TextBox>("xfshOutputTb").Text, multi.C<ComboBox>("xfyhzhOutputCb").Text, multi.C<TextBox>("kpr_output_tb").Text }));
             }
         }
 
