@@ -87,9 +87,9 @@ namespace EleInvoicePrint
                 }
                 goodsAmntHs = Math.Round(goodsAmntBhs / (1 + orgTaxRate), 2, MidpointRounding.AwayFromZero);
 
-                // An empty quantity or price in column 5 sends the row to the amount-only split
+                // An empty quantity in column 4 or price in column 5 sends the row to the amount-only split
                 // further down, which never reads the quantity or the unit price.
-                if (InvoProdListPrevDgv.Rows[RowIndex].Cells[5].Value.ToString().Trim() == "")
+                if (InvoProdListPrevDgv.Rows[RowIndex].Cells[4].Value.ToString().Trim() == "" || InvoProdListPrevDgv.Rows[RowIndex].Cells[5].Value.ToString().Trim() == "")
                 {
                     UnNormalRow = true;
                 }
@@ -124,7 +124,7 @@ namespace EleInvoicePrint
                 }
                 goodsAmntBhs = goodsAmntHs * (1 + orgTaxRate);
 
-                if (InvoProdListPrevDgv.Rows[RowIndex].Cells[5].Value.ToString().Trim() == "")
+                if (InvoProdListPrevDgv.Rows[RowIndex].Cells[4].Value.ToString().Trim() == "" || InvoProdListPrevDgv.Rows[RowIndex].Cells[5].Value.ToString().Trim() == "")
                 {
                     UnNormalRow = true;
                 }
@@ -320,7 +320,7 @@ namespace EleInvoicePrint
                                         // will not run again. Its tax is set here, and its
                                         // quantity times price is checked against its leftover
                                         // amount.
-                                        if (CurRowRemainNoTaxGoodsAmnt < fpxeBhs)
+                                        if (CurRowRemainNoTaxGoodsAmnt <= fpxeBhs)
                                         {
                                             decimal Tmp_CurRowRemainNoTaxGoodsAmnt = 0;
                                             if (IncTaxImpExcelRb.Checked)
@@ -373,13 +373,17 @@ namespace EleInvoicePrint
                                                         fLastRowSpiltErr = true;
                                                     }
                                                 }
-                                                if (allowUpPrice | AllowChgProdPriceCb.Checked)
+                                                if (RemainGoodsCnt == 0)
+                                                {
+                                                    InvoProdListPrevDgv.Rows[RowIndex + InserNewRowIndex].Cells[5].Style.BackColor = Color.Red;
+                                                    fLastRowSpiltErr = true;
+                                                }
+                                                else if (allowUpPrice | AllowChgProdPriceCb.Checked)
                                                 {
                                                     // The new unit price is the leftover amount divided
                                                     // by the leftover quantity, kept to 15 decimals so
-                                                    // that quantity × price returns the amount. This
-                                                    // divides by RemainGoodsCnt, which is zero if the
-                                                    // cut pieces used up the whole quantity.
+                                                    // that quantity × price returns the amount. A zero
+                                                    // leftover quantity marks the row as an error instead.
                                                     decimal NewSplitRowDanjia = Math.Round(CurRowRemainGoodsAmnt / RemainGoodsCnt, 15, MidpointRounding.AwayFromZero);
                                                     InvoProdListPrevDgv.Rows[RowIndex + InserNewRowIndex].Cells[5].Value = NewSplitRowDanjia.ToString();
                                                 }
@@ -511,7 +515,7 @@ namespace EleInvoicePrint
                                     //防止商品剩余金额没有被分割完整，例如发票限额为6000：当剩余未分割金额为不足6000时，除不尽，这时需要强行将第一个分割件整数取到5999.99元，
                                     //然后继续循环分割，取商品剩余总额到50元为止
                                     {
-                                        if (CurRowRemainNoTaxGoodsAmnt < fpxeBhs)
+                                        if (CurRowRemainNoTaxGoodsAmnt <= fpxeBhs)
                                         {
                                             decimal Tmp_CurRowRemainNoTaxGoodsAmnt = 0;
                                             if (IncTaxImpExcelRb.Checked)
@@ -560,7 +564,12 @@ namespace EleInvoicePrint
                                                         fLastRowSpiltErr = true;
                                                     }
                                                 }
-                                                if (allowUpPrice | AllowChgProdPriceCb.Checked)
+                                                if (RemainGoodsCnt == 0)
+                                                {
+                                                    InvoProdListPrevDgv.Rows[RowIndex + InserNewRowIndex].Cells[5].Style.BackColor = Color.Red;
+                                                    fLastRowSpiltErr = true;
+                                                }
+                                                else if (allowUpPrice | AllowChgProdPriceCb.Checked)
                                                 {
                                                     decimal NewSplitRowDanjia = Math.Round(CurRowRemainGoodsAmnt / RemainGoodsCnt, 15, MidpointRounding.AwayFromZero);
                                                     InvoProdListPrevDgv.Rows[RowIndex + InserNewRowIndex].Cells[5].Value = NewSplitRowDanjia.ToString();
