@@ -132,9 +132,9 @@ namespace EleInvoicePrint
                 if (!String.IsNullOrEmpty(InvoProdListPrevDgv.Rows[RowIndex].Cells[5].Value.ToString().Trim()) && !String.IsNullOrEmpty(InvoProdListPrevDgv.Rows[RowIndex].Cells[6].Value.ToString()))
                 {
                     decimal UnitPrice2 = 0.00M, Amnt2 = 0.00M;
-                    if (Decimal.TryParse(InvoProdListPrevDgv.Rows[RowIndex].Cells[5].Value.ToString().Trim(), out UnitPrice2) && Decimal.TryParse(InvoProdListPrevDgv.Rows[RowIndex].Cells[6].Value.ToString().Trim(), out Amnt2))
+                    if (Decimal.TryParse(InvoProdListPrevDgv.Rows[RowIndex].Cells[5].Value.ToString().Trim(), out UnitPrice2) && Decimal.TryParse(InvoProdListPrevDgv.Rows[RowIndex].Cells[6].Value.ToString().Trim(), out Amnt2) && UnitPrice2 != 0.00M)
                     {
-                        // A unit price of 0 makes this division throw.
+                        // A unit price of 0 leaves the quantity underived.
                         Quantity = Amnt2 / UnitPrice2;
                         int len = Quantity.ToString().Length >= 16 ? 16 : Quantity.ToString().Length;
                         InvoProdListPrevDgv.Rows[RowIndex].Cells[4].Value = Quantity.ToString().Substring(0, len);
@@ -175,11 +175,11 @@ namespace EleInvoicePrint
             {
                 Boolean fGetGoodsPrice = false;
                 // A missing unit price is filled the same way, as amount / quantity cut to 16
-                // characters. A quantity of 0 makes this division throw.
+                // characters. A quantity of 0 leaves the price underived.
                 if (!String.IsNullOrEmpty(InvoProdListPrevDgv.Rows[RowIndex].Cells[4].Value.ToString().Trim()) && !String.IsNullOrEmpty(InvoProdListPrevDgv.Rows[RowIndex].Cells[6].Value.ToString()))
                 {
                     decimal Quantity2 = 0.00M, Amnt2 = 0.00M;
-                    if (Decimal.TryParse(InvoProdListPrevDgv.Rows[RowIndex].Cells[4].Value.ToString().Trim(), out Quantity2) && Decimal.TryParse(InvoProdListPrevDgv.Rows[RowIndex].Cells[6].Value.ToString().Trim(), out Amnt2))
+                    if (Decimal.TryParse(InvoProdListPrevDgv.Rows[RowIndex].Cells[4].Value.ToString().Trim(), out Quantity2) && Decimal.TryParse(InvoProdListPrevDgv.Rows[RowIndex].Cells[6].Value.ToString().Trim(), out Amnt2) && Quantity2 != 0.00M)
                     {
                         UnitPrice = Amnt2 / Quantity2;
                         int len = UnitPrice.ToString().Length >= 16 ? 16 : UnitPrice.ToString().Length;
@@ -341,6 +341,7 @@ namespace EleInvoicePrint
                 }
                 else
                 {
+                    InvoProdListPrevDgv.Rows[RowIndex].Cells[8].Style.BackColor = Color.White;
                     String tmpStr2 = InvoProdListPrevDgv.Rows[RowIndex].Cells[8].Value.ToString().Trim();
                     // The default code takes its name from Ssflmc_lb and is not looked up in the
                     // table.
@@ -494,8 +495,8 @@ namespace EleInvoicePrint
                     else
                     {
                         // When amounts include tax, the amount without tax is amount / (1 + rate).
-                        // For example, 113 / 1.13 = 100, giving 13.00 tax. Only in this branch is
-                        // PriceTaxNotIncluded set, and the limit check below compares it.
+                        // For example, 113 / 1.13 = 100, giving 13.00 tax. The limit check below
+                        // compares the amount without tax.
                         PriceTaxNotIncluded = Amnt / (1.00M + TaxAmnt);
                         OneLineTaxAmnt = Decimal.Round(PriceTaxNotIncluded * TaxAmnt, 2, MidpointRounding.AwayFromZero);
 
@@ -548,6 +549,7 @@ namespace EleInvoicePrint
 
                 // The single-invoice limit is compared with the row amount without tax. If
                 // FpxeValTb is not a number, no split is offered.
+                PriceTaxNotIncluded = NoTaxImpExcelRb.Checked ? Amnt : Amnt / (1.00M + TaxAmnt);
                 Decimal singleValInvoLimit = 0.0M;
                 if (Decimal.TryParse(FpxeValTb.Text.Trim(), out singleValInvoLimit))
                 {
