@@ -276,7 +276,7 @@ namespace EleInvoicePrint
             {
                 // Stored text holds two backticks in place of a single quote, and this turns them
                 // back into a quote for display.
-                if (e.Value.ToString().Contains("``"))
+                if (e.Value != null && e.Value.ToString().Contains("``"))
                 {
                     e.Value = e.Value.ToString().Trim().Replace("``", "'");
                 }
@@ -389,11 +389,13 @@ namespace EleInvoicePrint
                 DataTable dt = InvoProdListPrevDgv.DataSource as DataTable;
 
                 DataRow Drw = dt.NewRow();
+                int newRwIdx = dt.Rows.Count;
                 //选择中了单行
                 if (InvoProdListPrevDgv.SelectedRows.Count == 1)
                 {
                     int insRwIdx = InvoProdListPrevDgv.SelectedRows[0].Index + 1;
                     dt.Rows.InsertAt(Drw, insRwIdx);
+                    newRwIdx = dt.Rows.IndexOf(Drw);
                 }
                 else
                 {
@@ -402,9 +404,9 @@ namespace EleInvoicePrint
                 InvoProdListPrevDgv.DataSource = dt;
                 try
                 {
-                    // The tax cell of the last grid row starts empty. A failure here is only
+                    // The tax cell of the new grid row starts empty. A failure here is only
                     // logged, so the row is still added.
-                    InvoProdListPrevDgv.Rows[InvoProdListPrevDgv.Rows.Count - 1].Cells["se"].Value = "";
+                    InvoProdListPrevDgv.Rows[newRwIdx].Cells["se"].Value = "";
                 }
                 catch (Exception errMsg)
                 {
@@ -415,7 +417,7 @@ namespace EleInvoicePrint
                 // column 8 as a code error.
                 for (int i = 0; i < InvoProdListPrevDgv.ColumnCount; i++)
                 {
-                    InvoProdListPrevDgv.Rows[InvoProdListPrevDgv.Rows.Count - 1].Cells[i].Style.BackColor = Color.White;
+                    InvoProdListPrevDgv.Rows[newRwIdx].Cells[i].Style.BackColor = Color.White;
                 }
                 InvoProdListPrevDgv.ClearSelection();
                 InvoProdListPrevDgv.FirstDisplayedScrollingRowIndex = InvoProdListPrevDgv.Rows.Count - 1;
