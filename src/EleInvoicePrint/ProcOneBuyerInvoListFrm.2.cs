@@ -40,8 +40,11 @@ namespace EleInvoicePrint
             }
             catch (Exception ex)
             {
-                MessageBoxEx.Show(this, ex.Message, "导入提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                OpTipsLabTssl.Text = "";
+                this.Invoke(new Action(() =>
+                {
+                    MessageBoxEx.Show(this, ex.Message, "导入提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    OpTipsLabTssl.Text = "";
+                }));
                 return;
             }
             DataTable dt = new DataTable();
@@ -51,8 +54,11 @@ namespace EleInvoicePrint
             }
             catch (Exception ex)
             {
-                MessageBoxEx.Show(this, "导入失败\r\n" + ex.Message, "导入提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                OpTipsLabTssl.Text = "导入失败！";
+                this.Invoke(new Action(() =>
+                {
+                    MessageBoxEx.Show(this, "导入失败\r\n" + ex.Message, "导入提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    OpTipsLabTssl.Text = "导入失败！";
+                }));
                 return;
             }
             if (dt == null)
