@@ -275,7 +275,7 @@ namespace EleInvoicePrint
             // The search starts on the row after the current one and then wraps to the top,
             // finishing on the current row itself. For example, with 10 rows and row 7 current, it
             // checks 8 and 9, then 0 through 7.
-            int CurRowIndex = InvoProdListPrevDgv.CurrentRow.Index + 1; //当前行索引
+            int CurRowIndex = InvoProdListPrevDgv.CurrentRow == null ? 0 : InvoProdListPrevDgv.CurrentRow.Index + 1; //当前行索引
             for (int i = CurRowIndex; i < InvoProdListPrevDgv.RowCount; i++)
             {
                 if (ProcSetpTspb.Value < InvoProdListPrevDgv.RowCount)
