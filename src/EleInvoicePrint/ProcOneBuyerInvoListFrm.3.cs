@@ -297,7 +297,7 @@ namespace EleInvoicePrint
                     {
                         decimal decPriTmp = 0.0M;
                         decimal decAmntTmp = 0.0M;
-                        if (decimal.TryParse(InvoProdListPrevDgv.Rows[i].Cells[5].Value.ToString().Trim(), out decPriTmp) && decimal.TryParse(InvoProdListPrevDgv.Rows[i].Cells[6].Value.ToString().Trim(), out decAmntTmp))
+                        if (decimal.TryParse(InvoProdListPrevDgv.Rows[i].Cells[5].Value.ToString().Trim(), out decPriTmp) && decimal.TryParse(InvoProdListPrevDgv.Rows[i].Cells[6].Value.ToString().Trim(), out decAmntTmp) && decPriTmp != 0)
                         {
                             // A blank count is derived as amount / price. The result is cut to at
                             // most 16 characters and parsed again, so the grid and decGoodsCnt
@@ -341,7 +341,7 @@ namespace EleInvoicePrint
                     {
                         decimal decCntTmp = 0.0M;
                         decimal decAmntTmp = 0.0M;
-                        if (decimal.TryParse(InvoProdListPrevDgv.Rows[i].Cells[4].Value.ToString().Trim(), out decCntTmp) && decimal.TryParse(InvoProdListPrevDgv.Rows[i].Cells[6].Value.ToString().Trim(), out decAmntTmp))
+                        if (decimal.TryParse(InvoProdListPrevDgv.Rows[i].Cells[4].Value.ToString().Trim(), out decCntTmp) && decimal.TryParse(InvoProdListPrevDgv.Rows[i].Cells[6].Value.ToString().Trim(), out decAmntTmp) && decCntTmp != 0)
                         {
                             // A blank price is derived as amount / count, using the same
                             // 16-character cut and re-parse as the count above.
@@ -579,7 +579,7 @@ namespace EleInvoicePrint
                             decimal.TryParse(drArr[0][5].ToString().Trim(), out decGoodsTaxRate);
                             if (decGoodsTaxRate == 0.0M)
                             {
-                                InvoProdListPrevDgv.Rows[i].Cells[7].Value = drArr[0]["lslbs"].ToString() == "" ? "0" : drArr[0]["lslbs"].ToString();
+                                InvoProdListPrevDgv.Rows[i].Cells[7].Value = !SQLiteHelperSpbmTab.Columns.Contains("lslbs") || drArr[0]["lslbs"].ToString() == "" ? "0" : drArr[0]["lslbs"].ToString();
                             }
                             else
                             {
