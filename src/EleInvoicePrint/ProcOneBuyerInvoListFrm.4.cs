@@ -166,10 +166,10 @@ namespace EleInvoicePrint
                             b_exists_discont_flag = false;
                         }
                     }
-                    // Start a new file when the discount pair would overflow, when a plain item
-                    // would push the pre-tax total past pageHsTaxMax, or when the file already
-                    // holds onepage_max_rows rows.
-                    if (b_need_next_hstax || (!b_exists_discont_flag && page_hstax_tol + hsTaxBrfFp > pageHsTaxMax) || rows_page >= onepage_max_rows)
+                    // Once the file holds a row, start a new file when the discount pair would
+                    // overflow, when a plain item would push the pre-tax total past pageHsTaxMax,
+                    // or when the file already holds onepage_max_rows rows.
+                    if (rows_page > 0 && (b_need_next_hstax || (!b_exists_discont_flag && page_hstax_tol + hsTaxBrfFp > pageHsTaxMax) || rows_page >= onepage_max_rows))
                     {
                         // A split resumes at row j in the next pass of the do loop. Row j has not
                         // been written or counted yet, so it becomes the first data row of the new
@@ -189,9 +189,10 @@ namespace EleInvoicePrint
                         }
                         catch (Exception e3)
                         {
-                            // A failed intermediate export is only written to the console, and
-                            // processing goes on with the next file.
-                            Console.WriteLine("导出失败\r\n" + e3.Message, "错误提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                            // A failed intermediate export is shown to the user and stops the
+                            // export.
+                            MessageBoxExHelper.MessageBoxEx.Show(this, "发票文件生成失败！\r\n" + e3.Message, "错误提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                            return;
                         }
                         // Each file gets a fresh workbook and style, and the running totals
                         // restart at zero so that the next file name shows only its own rows.
@@ -335,6 +336,8 @@ namespace EleInvoicePrint
                         // Skip the discount row, because its values were already written into
                         // columns 8 and 10 of the item's row.
                         j++;
+                        tips_seq++;
+                        b_exists_discont_flag = false;
                     }
                 }
             }
@@ -519,10 +522,10 @@ namespace EleInvoicePrint
                             b_exists_discont_flag = false;
                         }
                     }
-                    // Start a new file when the discount pair would overflow, when a plain item
-                    // would push the pre-tax total past pageHsTaxMax, or when the file already
-                    // holds onepage_max_rows rows.
-                    if (b_need_next_hstax || (!b_exists_discont_flag && page_hstax_tol + hsTaxBrfFp > pageHsTaxMax) || rows_page >= onepage_max_rows)
+                    // Once the file holds a row, start a new file when the discount pair would
+                    // overflow, when a plain item would push the pre-tax total past pageHsTaxMax,
+                    // or when the file already holds onepage_max_rows rows.
+                    if (rows_page > 0 && (b_need_next_hstax || (!b_exists_discont_flag && page_hstax_tol + hsTaxBrfFp > pageHsTaxMax) || rows_page >= onepage_max_rows))
                     {
                         // A split resumes at row j in the next pass of the do loop. Row j has not
                         // been written or counted yet, so it becomes the first data row of the new
@@ -542,9 +545,10 @@ namespace EleInvoicePrint
                         }
                         catch (Exception e3)
                         {
-                            // A failed intermediate export is only written to the console, and
-                            // processing goes on with the next file.
-                            Console.WriteLine("导出失败\r\n" + e3.Message, "错误提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                            // A failed intermediate export is shown to the user and stops the
+                            // export.
+                            MessageBoxExHelper.MessageBoxEx.Show(this, "发票文件生成失败！\r\n" + e3.Message, "错误提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                            return;
                         }
                         // Each file gets a fresh workbook and style, and the running totals
                         // restart at zero so that the next file name shows only its own rows.
@@ -692,6 +696,8 @@ namespace EleInvoicePrint
                         // Skip the discount row, because its values were already written into
                         // columns 8 and 10 of the item's row.
                         j++;
+                        tips_seq++;
+                        b_exists_discont_flag = false;
                     }
                 }
             }
