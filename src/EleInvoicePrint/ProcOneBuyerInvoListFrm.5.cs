@@ -522,8 +522,8 @@ namespace EleInvoicePrint
                     }
                 }
                 var XmlNodeList = XmlDt.SelectNodes("Data/KHXX/Row");
-                // These are declared outside the row loop, so a row missing an attribute keeps the
-                // value from the previous row.
+                // These are declared outside the row loop and are reset at the start of each
+                // row.
                 string gMc = string.Empty;
                 String gJm = string.Empty;
                 String gBh = string.Empty;
@@ -540,6 +540,11 @@ namespace EleInvoicePrint
                         System.Windows.Forms.Application.DoEvents();
                         System.Threading.Thread.Sleep(3);
                         XmlNode SubNote = XmlNodeList.Item(f);
+                        gMc = string.Empty;
+                        gJm = string.Empty;
+                        gBh = string.Empty;
+                        gDzDh = string.Empty;
+                        gKhhji = string.Empty;
                         string m = string.Empty;
                         for (int N = 0; N < SubNote.Attributes.Count; ++N)
                         {
