@@ -191,6 +191,8 @@ namespace EleInvoicePrint
                 else
                 {
                     //TXT 格式
+                    try
+                    {
                     using (StreamWriter customerSWInfo = new StreamWriter(folderPath + "\\客户编码.txt", false, Encoding.GetEncoding("GB2312")))
                     {
                         // The header tells the importing software that "~~" is the field
@@ -229,6 +231,12 @@ namespace EleInvoicePrint
                         {
                             customerSWInfo.Close();
                         }
+                    }
+                    }
+                    catch (System.Exception exOpen)
+                    {
+                        MessageBoxEx.Show(owner, "导出失败\r\n" + exOpen.Message, "错误提示",
+                        MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
             }
@@ -641,6 +649,10 @@ namespace EleInvoicePrint
             //设置控制允许 其他线程改变属性值
             System.Windows.Forms.Control.CheckForIllegalCrossThreadCalls = false;
             #endregion
+            if (DelDgvRowBgWorker != null && DelDgvRowBgWorker.IsBusy)
+            {
+                return;
+            }
             // A new worker is created on every click, so the IsBusy check is always false for it.
             DelDgvRowBgWorker = new System.ComponentModel.BackgroundWorker();
             if (!DelDgvRowBgWorker.IsBusy)
@@ -682,6 +694,8 @@ namespace EleInvoicePrint
         /// </summary>
         public void DelDgvRowDoWork(object sender, DoWorkEventArgs e)
         {
+            this.Invoke((MethodInvoker)delegate
+            {
             ProcSetpTspb.Minimum = 0;
             ProcSetpTspb.Value = 0;
             ProcSetpTspb.Visible = true;
@@ -730,6 +744,7 @@ namespace EleInvoicePrint
                 BmglTaxClassNameTb.Clear();
                 SpxxLsllxComb.SelectedIndex = -1;
             }
+            });
         }
         #endregion
 
