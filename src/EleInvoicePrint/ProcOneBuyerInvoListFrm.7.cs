@@ -383,6 +383,7 @@ namespace EleInvoicePrint
                         InputUserProdCodeBgWorker.ReportProgress(i);
                         XmlNode xn = xnl.Item(i);
                         string NodeName = string.Empty;
+                        spNameStr = spGgxhStr = spCodeStr = spslStr = spsyhzcbzStr = spyhzclxStr = spslbzStr = string.Empty;
 
                         for (int j = 0; j < xn.Attributes.Count; j++)
                         {
@@ -571,10 +572,9 @@ namespace EleInvoicePrint
                             singleNode = xn.SelectSingleNode("GGXH");
                             spGgxhStr = singleNode.InnerText.Replace("'", "``");
                             singleNode = xn.SelectSingleNode("SPBM");
-                            // SPBM must have at least 19 characters, since Substring(0, 19) throws
-                            // on shorter text. Every child read here must exist, or InnerText
-                            // throws on a null node.
-                            spCodeStr = singleNode.InnerText.Substring(0, 19).TrimEnd('0');
+                            // SPBM is cut to 19 characters when it is longer. Every child read
+                            // here must exist, or InnerText throws on a null node.
+                            spCodeStr = (singleNode.InnerText.Length > 19 ? singleNode.InnerText.Substring(0, 19) : singleNode.InnerText).TrimEnd('0');
                             singleNode = xn.SelectSingleNode("ZZSSL");
                             spslStr = singleNode.InnerText;
                             singleNode = xn.SelectSingleNode("SYYHBZ");
@@ -829,7 +829,7 @@ namespace EleInvoicePrint
                     }
                 }
                 //检查Excel内容格式，有的用户的格式填写有问题
-                if (dDt_nameIndex == dDt_ggxhIndex || dDt_nameIndex == dDt_taxRateIndex || dDt_nameIndex == dDt_taxCodeIndex || dDt_ggxhIndex == dDt_taxRateIndex || dDt_ggxhIndex == dDt_taxCodeIndex || dDt_taxRateIndex == dDt_taxCodeIndex)
+                if (dDt_nameIndex < 0 || dDt_taxRateIndex < 0 || dDt_taxCodeIndex < 0 || dDt_nameIndex == dDt_ggxhIndex || dDt_nameIndex == dDt_taxRateIndex || dDt_nameIndex == dDt_taxCodeIndex || dDt_ggxhIndex == dDt_taxRateIndex || dDt_ggxhIndex == dDt_taxCodeIndex || dDt_taxRateIndex == dDt_taxCodeIndex)
                 {
                     //Excel格式文件不对
                     string eleInfo = "\r\n如有需要可向软件服务人员索取Excel格式的商品编码导入模板！";
