@@ -227,7 +227,8 @@ namespace ExcelHelper
                 if (row != null && c <= row.LastCellNum)
                 {
                     ICell cell = row.GetCell(c);
-                    ICellStyle style = cell.CellStyle;
+                    ICellStyle style = obook.CreateCellStyle();
+                    style.CloneStyleFrom(cell.CellStyle);
                     if (align == 'C')
                         style.Alignment = HorizontalAlignment.Center;
                     else if (align == 'L')
@@ -251,7 +252,8 @@ namespace ExcelHelper
                 if (row != null && c <= row.LastCellNum)
                 {
                     ICell cell = row.GetCell(c);
-                    ICellStyle style = cell.CellStyle;
+                    ICellStyle style = obook.CreateCellStyle();
+                    style.CloneStyleFrom(cell.CellStyle);
                     IFont font = obook.CreateFont();
                     if (size > 0) font.FontHeightInPoints = System.Convert.ToInt16(size);
                     //是否粗体
@@ -293,7 +295,7 @@ namespace ExcelHelper
         {
             try
             {
-                using (FileStream file = new FileStream(path, FileMode.OpenOrCreate, FileAccess.ReadWrite))
+                using (FileStream file = new FileStream(path, FileMode.Create, FileAccess.ReadWrite))
                 {
 
 
@@ -513,8 +515,8 @@ namespace ExcelHelper
                         case "System.Int32":
                         case "System.Int64":
                         case "System.Byte":
-                            int intValue = 0;
-                            int.TryParse(dataValue, out intValue);
+                            long intValue = 0;
+                            long.TryParse(dataValue, out intValue);
                             rowData.CreateCell(j).SetCellValue(intValue);
                             break;
                         case "System.Decimal"://浮点型
@@ -532,7 +534,7 @@ namespace ExcelHelper
                             break;
                     }
                     rowData.GetCell(j).CellStyle = dataStyle;
-                    sheet.SetColumnWidth(j, (dataValue.Length + 10) * 256);
+                    sheet.SetColumnWidth(j, Math.Min(dataValue.Length + 10, 255) * 256);
                 }
             }
 
@@ -616,7 +618,7 @@ namespace ExcelHelper
             dataStyle.BorderRight = BorderStyle.Thin;//右边框
             dataStyle.BorderTop = BorderStyle.Thin;//上边框
             HSSFRow rowHeader = (HSSFRow)sheet.CreateRow(0);// 创建列头
-            for (int j = 0; j < EndIndex; j++)
+            for (int j = 0; j < EndIndex - StartIndex; j++)
             {
                 //添加标题
                 rowHeader.CreateCell(j).SetCellValue(dgv.Columns[j + StartIndex].HeaderText);
@@ -626,7 +628,7 @@ namespace ExcelHelper
             {
                 HSSFRow rowData = (HSSFRow)sheet.CreateRow(i + 1);//向新建的excel中扣除新的行
                 //从第一列开始写入数据
-                for (int j = 0; j < EndIndex; j++)
+                for (int j = 0; j < EndIndex - StartIndex; j++)
                 {
                     //rowdata表示创建的列表，celll创建列后赋值数据
                     object cellValue = dgv.Rows[i].Cells[j + StartIndex].Value;
@@ -649,8 +651,8 @@ namespace ExcelHelper
                         case "System.Int32":
                         case "System.Int64":
                         case "System.Byte":
-                            int intValue = 0;
-                            int.TryParse(dataValue, out intValue);
+                            long intValue = 0;
+                            long.TryParse(dataValue, out intValue);
                             rowData.CreateCell(j).SetCellValue(intValue);
                             break;
                         case "System.Decimal"://浮点型
@@ -764,7 +766,7 @@ namespace ExcelHelper
             IntPtr vHandle = _lopen(FileNames, OF_READWRITE | OF_SHARE_DENY_NONE);
 
             //如果获取失败则返回false
-            if (vHandle == HFILE_ERROR)//HFILE_ERROR
+            if (unchecked((int)vHandle.ToInt64()) == HFILE_ERROR.ToInt32())//HFILE_ERROR
             {
                 return false;
             }
@@ -798,11 +800,14 @@ namespace ExcelHelper
             style2.FillPattern = FillPattern.SolidForeground;
 
             IRow row = osheet.GetRow(r);
-            for (int i = row.LastCellNum; i < c; i++)
+            if (row == null)
+                row = osheet.CreateRow(r);
+            for (int i = Math.Max((int)row.LastCellNum, 0); i <= c; i++)
             {
-                row.CreateCell(i + 1);
-                row.GetCell(i + 1).CellStyle = style2;
+                row.CreateCell(i);
+                row.GetCell(i).CellStyle = style2;
             }
+            (row.GetCell(c) ?? row.CreateCell(c)).CellStyle = style2;
         }
 
         //方法4
