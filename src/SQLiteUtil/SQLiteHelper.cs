@@ -5,7 +5,6 @@ using System.Data.SQLite;
 using System.Data.Common;
 using System.Data;
 using System.IO;
-using System.Data.SqlClient;
 
 namespace SQLiteUtil
 {
@@ -780,16 +779,12 @@ namespace SQLiteUtil
         public static bool SliteMultDelTabAllRecResetId(string DbFileFullName, string TabName)
         {
             string sql = "DELETE FROM " + SqlName(TabName);
-            // If no rows were deleted, sql stays the DELETE, so the two calls below run the DELETE
-            // again and never touch the sequence.
-            if(ExcuteNonSQL(sql,DbFileFullName))
-            {
-                // sqlite_sequence exists only when some table uses AUTOINCREMENT; setting seq to 0
-                // makes the next generated id 1.
-                sql = "UPDATE sqlite_sequence SET seq=0 where name='" + SqlVal(TabName) + "'";
-            }
-            // The statement runs twice; the second run's row count is the return value.
-            ExcuteNonSQL(sql, DbFileFullName);
+            // The sequence is reset below whether or not any rows were deleted.
+            ExcuteNonSQL(sql,DbFileFullName);
+            // sqlite_sequence exists only when some table uses AUTOINCREMENT; setting seq to 0
+            // makes the next generated id 1.
+            sql = "UPDATE sqlite_sequence SET seq=0 where name='" + SqlVal(TabName) + "'";
+            // The sequence reset's row count is the return value.
             return ExcuteNonSQL(sql,DbFileFullName);
         }
         
@@ -818,23 +813,9 @@ namespace SQLiteUtil
         /// <param name="dt">要导入数据库的数据</param>
         public static void InsertDataBulkWay(string DbFileFullName, string TabName, DataTable dt)
         {
-            DbConnStrBuilder = new SQLiteConnectionStringBuilder();
-            DbConnStrBuilder.DataSource = DbFileFullName;
-            //带口令
-            DbConnStrBuilder.Password = SQLiteDbPsw;
-
-            // SqlBulkCopy belongs to SQL Server and treats this string as a SQL Server connection
-            // string, so it does not write into the SQLite file.
-            using (SqlBulkCopy SQLiteBlkCopy = new SqlBulkCopy(DbConnStrBuilder.ToString()))
-            {
-                //将数据表DT的数据批量插入到数据库目标表tb
-                for (int i = 0; i < dt.Columns.Count; i++)
-                {
-                    SQLiteBlkCopy.ColumnMappings.Add(dt.Columns[i].ColumnName, dt.Columns[i].ColumnName);
-                }
-                SQLiteBlkCopy.DestinationTableName = TabName;
-                SQLiteBlkCopy.WriteToServer(dt);
-            }
+            // Rows are written into the SQLite file by column name through the SQLite insert path.
+            //将数据表DT的数据批量插入到数据库目标表tb
+            SQLiteInsertDataBulkWay(DbFileFullName, TabName, dt);
         }
 
         /// <summary>
@@ -855,8 +836,10 @@ namespace SQLiteUtil
             SQLiteConnection m_dbConnection = new SQLiteConnection() { ConnectionString = DbConnStrBuilder.ToString() };
             //打开连接
             m_dbConnection.Open();
+            try
+            {
             // All rows go into one transaction, so they are committed together; if an insert
-            // throws, nothing is committed, but this connection is also left open.
+            // throws, nothing is committed and this connection is closed in finally.
             DbTransaction Tran = m_dbConnection.BeginTransaction();
             //创建执行sql对象
             SQLiteCommand query = new SQLiteCommand(m_dbConnection);
@@ -886,8 +869,12 @@ namespace SQLiteUtil
                 query.ExecuteNonQuery();
             }
             Tran.Commit();
+            }
+            finally
+            {
             //关闭连接
             m_dbConnection.Close();
+            }
         }
 
         /// <summary>
@@ -1082,8 +1069,7 @@ namespace SQLiteUtil
         {
             #region
             //获取数据库表的字段信息以及判断字段是否存在
-            String FindSql = "select sql from sqlite_master where tbl_name = " +
-                             "'" + SqlVal(DatTabName) + "'" + " and type = " + '\u0027' + "table" + '\u0027';
+            String FindSql = "PRAGMA table_info(" + SqlName(DatTabName) + ")";
             bool FindField = false;
             DbConnStrBuilder = new SQLiteConnectionStringBuilder();
             DbConnStrBuilder.DataSource = DbFileFullName;
@@ -1098,14 +1084,14 @@ namespace SQLiteUtil
             {
                 while (SOrderReader.Read())
                 {
-                    string str = SOrderReader["sql"].ToString();
-                    // A plain substring test on the CREATE text, so a name that is part of another
-                    // column or type name, e.g. "id" inside "userid", counts as present.
-                    FindField = str.Contains(FieldName); /*返回值为true或者false；
+                    string str = SOrderReader["name"].ToString();
+                    // Whole column names are compared, ignoring case as SQLite does, so "id" does
+                    // not match "userid".
+                    FindField = string.Equals(str, FieldName, StringComparison.OrdinalIgnoreCase); /*返回值为true或者false；
                                                      true说明对应字段已经存在；
                                                      false，说明字段不存在
                                                     */
-                    break;
+                    if (FindField) { break; }
                 }
             }
             catch (Exception)
@@ -1302,9 +1288,9 @@ namespace SQLiteUtil
         public static bool DropDtFromDb(string DbFileFullName, string TabName)
         {
             string sql = "DROP TABLE IF EXISTS " + SqlName(TabName);
-            // DROP changes no rows, so this returns false even when the table was dropped; only an
-            // exception means failure.
-            bool IsSuccDrop = SQLiteHelper.ExcuteNonSQL(sql, DbFileFullName);
+            // DROP changes no rows, so its row count is ignored; only an exception means failure.
+            SQLiteHelper.ExcuteNonSQL(sql, DbFileFullName);
+            bool IsSuccDrop = true;
             return IsSuccDrop;
         }
     }
