@@ -235,7 +235,7 @@ namespace EleInvoicePrint
                     {
                         decimal decPriTmp = 0.0M;
                         decimal decAmntTmp = 0.0M;
-                        if (decimal.TryParse(fpqd_PreviewDGV.Rows[i].Cells[5].Value.ToString().Trim(), out decPriTmp) && decimal.TryParse(fpqd_PreviewDGV.Rows[i].Cells[6].Value.ToString().Trim(), out decAmntTmp))
+                        if (decimal.TryParse(fpqd_PreviewDGV.Rows[i].Cells[5].Value.ToString().Trim(), out decPriTmp) && decimal.TryParse(fpqd_PreviewDGV.Rows[i].Cells[6].Value.ToString().Trim(), out decAmntTmp) && decPriTmp != 0)
                         {
                             decGoodsCnt = decAmntTmp / decPriTmp;
                             int nTmpVal = decGoodsCnt.ToString().Length >= 16 ? 16 : decGoodsCnt.ToString().Length;
@@ -274,7 +274,7 @@ namespace EleInvoicePrint
                     {
                         decimal decCntTmp = 0.0M;
                         decimal decAmntTmp = 0.0M;
-                        if (decimal.TryParse(fpqd_PreviewDGV.Rows[i].Cells[4].Value.ToString().Trim(), out decCntTmp) && decimal.TryParse(fpqd_PreviewDGV.Rows[i].Cells[6].Value.ToString().Trim(), out decAmntTmp))
+                        if (decimal.TryParse(fpqd_PreviewDGV.Rows[i].Cells[4].Value.ToString().Trim(), out decCntTmp) && decimal.TryParse(fpqd_PreviewDGV.Rows[i].Cells[6].Value.ToString().Trim(), out decAmntTmp) && decCntTmp != 0)
                         {
                             decGoodsSinglePri = decAmntTmp / decCntTmp;
                             int nTmpVal = decGoodsSinglePri.ToString().Length >= 16 ? 16 : decGoodsSinglePri.ToString().Length;
@@ -959,7 +959,7 @@ namespace EleInvoicePrint
                 }
                 goodsAmntHs = Math.Round(goodsAmntBhs / (1 + orgTaxRate), 2, MidpointRounding.AwayFromZero);
 
-                if (fpqd_PreviewDGV.Rows[RowIndex].Cells[5].Value.ToString().Trim() == "")
+                if (fpqd_PreviewDGV.Rows[RowIndex].Cells[4].Value.ToString().Trim() == "" || fpqd_PreviewDGV.Rows[RowIndex].Cells[5].Value.ToString().Trim() == "")
                 {
                     UnNormalRow = true;
                 }
@@ -991,7 +991,7 @@ namespace EleInvoicePrint
                 }
                 goodsAmntBhs = goodsAmntHs * (1 + orgTaxRate);
 
-                if (fpqd_PreviewDGV.Rows[RowIndex].Cells[5].Value.ToString().Trim() == "")
+                if (fpqd_PreviewDGV.Rows[RowIndex].Cells[4].Value.ToString().Trim() == "" || fpqd_PreviewDGV.Rows[RowIndex].Cells[5].Value.ToString().Trim() == "")
                 {
                     UnNormalRow = true;
                 }
@@ -1150,7 +1150,7 @@ namespace EleInvoicePrint
                                     //防止商品剩余金额没有被分割完整，例如发票限额为6000：当剩余未分割金额为不足6000时，除不尽，这时需要强行将第一个分割件整数取到5999.99元，
                                     //然后继续循环分割，取商品剩余总额到50元为止
                                     {
-                                        if (CurRowRemainNoTaxGoodsAmnt < fpxeBhs)
+                                        if (CurRowRemainNoTaxGoodsAmnt <= fpxeBhs)
                                         {
                                             decimal Tmp_CurRowRemainNoTaxGoodsAmnt = 0;
                                             if (HasTaxInputExcelRb.Checked)
@@ -1197,7 +1197,12 @@ namespace EleInvoicePrint
                                                         fLastRowSpiltErr = true;
                                                     }
                                                 }
-                                                if (allowUpPrice | AllowChgProdPriceCb.Checked)
+                                                if (RemainGoodsCnt == 0)
+                                                {
+                                                    fpqd_PreviewDGV.Rows[RowIndex + InserNewRowIndex].Cells[5].Style.BackColor = Color.Red;
+                                                    fLastRowSpiltErr = true;
+                                                }
+                                                else if (allowUpPrice | AllowChgProdPriceCb.Checked)
                                                 {
                                                     decimal NewSplitRowDanjia = Math.Round(CurRowRemainGoodsAmnt / RemainGoodsCnt, 15, MidpointRounding.AwayFromZero);
                                                     fpqd_PreviewDGV.Rows[RowIndex + InserNewRowIndex].Cells[5].Value = NewSplitRowDanjia.ToString();
@@ -1320,7 +1325,7 @@ namespace EleInvoicePrint
                                     //防止商品剩余金额没有被分割完整，例如发票限额为6000：当剩余未分割金额为不足6000时，除不尽，这时需要强行将第一个分割件整数取到5999.99元，
                                     //然后继续循环分割，取商品剩余总额到50元为止
                                     {
-                                        if (CurRowRemainNoTaxGoodsAmnt < fpxeBhs)
+                                        if (CurRowRemainNoTaxGoodsAmnt <= fpxeBhs)
                                         {
                                             decimal Tmp_CurRowRemainNoTaxGoodsAmnt = 0;
                                             if (HasTaxInputExcelRb.Checked)
@@ -1367,7 +1372,12 @@ namespace EleInvoicePrint
                                                         fLastRowSpiltErr = true;
                                                     }
                                                 }
-                                                if (allowUpPrice | AllowChgProdPriceCb.Checked)
+                                                if (RemainGoodsCnt == 0)
+                                                {
+                                                    fpqd_PreviewDGV.Rows[RowIndex + InserNewRowIndex].Cells[5].Style.BackColor = Color.Red;
+                                                    fLastRowSpiltErr = true;
+                                                }
+                                                else if (allowUpPrice | AllowChgProdPriceCb.Checked)
                                                 {
                                                     decimal NewSplitRowDanjia = Math.Round(CurRowRemainGoodsAmnt / RemainGoodsCnt, 15, MidpointRounding.AwayFromZero);
                                                     fpqd_PreviewDGV.Rows[RowIndex + InserNewRowIndex].Cells[5].Value = NewSplitRowDanjia.ToString();
