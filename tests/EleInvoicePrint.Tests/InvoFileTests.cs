@@ -123,6 +123,24 @@ namespace EleInvoicePrint.Tests
         }
 
         [Fact]
+        public void J15_ExcelFileKeepsDiscountWithItsItemAndEndsAtTheLastRow()
+        {
+            string outDir = TestEnv.NewDir();
+            using (OneForm one = new OneForm())
+            {
+                one.SetLimitAmount("250");
+                Ui.Run(() => OneForm.Pick(one.C<ComboBox>("InvoSysSelCb"), "百旺金穗云开票系统"));
+                one.ImportList(OneForm.Xlsx(TestEnv.NewDir(), "list.xlsx", OneForm.LiteHeader, ThreeRows[0],
+                    new object[] { "稻谷", "", "", null, null, -13.0, 0.13, "1010101010000000000" }, ThreeRows[1]));
+                FillInvoiceParties(one, outDir);
+                Assert.Contains("共1份文件", Ui.Do(() => one.C<Button>("Conv2XmlBtn").PerformClick(), "发票文件已生成", "确定")[0]);
+                Ui.Until(() => one.C<BackgroundWorker>("InputUserProdCodeBgWorker") == null, "the codes to be saved");
+            }
+            DataTable page = new ExcelHelper.ExcelHelp().ExcelToTable(Directory.GetFiles(outDir, "*.xls", SearchOption.AllDirectories).Single());
+            Assert.Equal(new[] { "稻谷|-13", "小麦|" }, page.Rows.Cast<DataRow>().Select(r => r[1] + "|" + r[10]).ToArray());
+        }
+
+        [Fact]
         public void J15_RefusesListThatStillHasErrors()
         {
             string outDir = TestEnv.NewDir();

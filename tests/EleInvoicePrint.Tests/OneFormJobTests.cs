@@ -229,6 +229,39 @@ namespace EleInvoicePrint.Tests
         }
 
         [Fact]
+        public void J05_RemainderEqualToTheLimitKeepsItsTax()
+        {
+            using (OneForm one = new OneForm())
+            {
+                one.SetLimitAmount("100");
+                one.ImportList(List(new object[] { "稻谷", "", "吨", 2.0, 113.0, 226.0, 0.13, "1010101010000000000" }), "是否自动执行拆分");
+                Ui.Answer("已导入", "确定", 60000);
+                Assert.Equal(new[] { "113", "113" }, new[] { one.Cell(0, 6), one.Cell(1, 6) });
+                Assert.Equal(26m, decimal.Parse(Ui.Run(() => one.C<TextBox>("InSeHj_tb").Text)));
+            }
+        }
+
+        [Fact]
+        public void J06_EditingAmountWithoutTaxOverTheLimitOffersSplit()
+        {
+            using (OneForm one = new OneForm())
+            {
+                one.SetLimitAmount("100");
+                Ui.Run(() => OneForm.UserClick(one.C<RadioButton>("NoTaxImpExcelRb")));
+                one.ImportList(List(new object[] { "稻谷", "", "吨", 1.0, 50.0, 50.0, 0.13, "1010101010000000000" }));
+                Ui.Do(() =>
+                {
+                    DataGridView grid = Grid(one);
+                    grid.CurrentCell = grid.Rows[0].Cells[4];
+                    grid.BeginEdit(true);
+                    grid.EditingControl.Text = "3";
+                    grid.EndEdit();
+                }, "第1行的商品金额超过单张发票可开具的最大金额", "取消");
+                Assert.Equal(Color.Yellow, one.CellColor(0, 6));
+            }
+        }
+
+        [Fact]
         public void J06_EditingQuantityRecalculatesAmountAndTotals()
         {
             using (OneForm one = new OneForm())

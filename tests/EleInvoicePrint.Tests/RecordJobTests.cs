@@ -151,6 +151,26 @@ namespace EleInvoicePrint.Tests
         }
 
         [Fact]
+        public void J39_XmlRowWithoutAddressOrBankGetsNoneOfThePreviousRow()
+        {
+            string xml = Path.Combine(TestEnv.NewDir(), "buyers.xml");
+            File.WriteAllText(xml, "<?xml version=\"1.0\" encoding=\"utf-8\"?><Data><KHXX>" +
+                "<Row MC=\"丁公司\" JM=\"DGS\" NSRSBH=\"TAX4\" DZ=\"地址4\" YHZH=\"银行4\"/>" +
+                "<Row MC=\"戊公司\" JM=\"WGS\" NSRSBH=\"TAX5\"/></KHXX></Data>", new UTF8Encoding(false));
+            using (OneForm one = new OneForm())
+            {
+                Ui.Pending pending = Ui.Begin(() => OneForm.UserClick(one.C<Button>("button52")));
+                Ui.Answer("航天信息开票软件请选择TXT格式文件", "确定");
+                Ui.ChooseFile(xml);
+                Assert.Contains("成功导入2条数据", Ui.Answer("成功导入", "确定"));
+                Ui.Wait(pending);
+            }
+            DataRow row = Table("gfxx").Select("gfmc='戊公司'").Single();
+            Assert.Equal("", row["gfyhzh"]);
+            Assert.Equal("", row["gfdzdh"]);
+        }
+
+        [Fact]
         public void J40_ExportsOnlyThreeBuyersWithoutLicence()
         {
             string dir = TestEnv.NewDir();
@@ -319,6 +339,23 @@ namespace EleInvoicePrint.Tests
             }
             DataRow flour = Table("spbm").Select("spmc='面粉'").Single();
             Assert.Equal("谷物", flour["ssflmc"]);
+        }
+
+        [Fact]
+        public void J49_SheetWithoutCodeColumnIsRefused()
+        {
+            string xls = OneForm.Xlsx(TestEnv.NewDir(), "codes.xlsx", new[] { "商品名称", "商品规格", "税率" },
+                new object[] { "东北大米", "5kg", "0.09" });
+            using (OneForm one = new OneForm())
+            {
+                Ui.Pending pending = Ui.Begin(() => OneForm.UserClick(one.C<Button>("button57")));
+                Ui.Answer("航天信息开票软件请选择TXT格式文件", "确定");
+                Ui.ChooseFile(xls);
+                Ui.Wait(pending);
+                Ui.Answer("所选的Excel文件格式不对", "确定");
+                Ui.Until(() => one.C<System.ComponentModel.BackgroundWorker>("InputUserProdCodeBgWorker") == null, "the import to end");
+            }
+            Assert.Equal(0, Table("spbm").Rows.Count);
         }
 
         [Fact]
