@@ -802,7 +802,7 @@ namespace ExcelHelper
             IRow row = osheet.GetRow(r);
             if (row == null)
                 row = osheet.CreateRow(r);
-            for (int i = Math.Max((int)row.LastCellNum, 0); i <= c; i++)
+            for (int i = Math.Max((int)row.LastCellNum, 0); i < c; i++)
             {
                 row.CreateCell(i);
                 row.GetCell(i).CellStyle = style2;
