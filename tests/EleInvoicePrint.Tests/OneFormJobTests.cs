@@ -25,6 +25,18 @@ namespace EleInvoicePrint.Tests
             return one.C<DataGridView>("InvoProdListPrevDgv");
         }
 
+        /// <summary>
+        /// Types text into a list cell as a user would and ends the edit; runs on the UI thread.
+        /// </summary>
+        private static void TypeIntoCell(OneForm one, int row, int col, string text)
+        {
+            DataGridView grid = Grid(one);
+            grid.CurrentCell = grid.Rows[row].Cells[col];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = text;
+            grid.EndEdit();
+        }
+
         [Fact]
         public void J01_ImportsExcelListAndShowsItChecked()
         {
@@ -249,14 +261,7 @@ namespace EleInvoicePrint.Tests
                 one.SetLimitAmount("100");
                 Ui.Run(() => OneForm.UserClick(one.C<RadioButton>("NoTaxImpExcelRb")));
                 one.ImportList(List(new object[] { "稻谷", "", "吨", 1.0, 50.0, 50.0, 0.13, "1010101010000000000" }));
-                Ui.Do(() =>
-                {
-                    DataGridView grid = Grid(one);
-                    grid.CurrentCell = grid.Rows[0].Cells[4];
-                    grid.BeginEdit(true);
-                    grid.EditingControl.Text = "3";
-                    grid.EndEdit();
-                }, "第1行的商品金额超过单张发票可开具的最大金额", "取消");
+                Ui.Do(() => TypeIntoCell(one, 0, 4, "3"), "第1行的商品金额超过单张发票可开具的最大金额", "取消");
                 Assert.Equal(Color.Yellow, one.CellColor(0, 6));
             }
         }
@@ -268,14 +273,7 @@ namespace EleInvoicePrint.Tests
             {
                 one.SetLimit("十万元版");
                 one.ImportList(List(RiceRow, WheatRow));
-                Ui.Run(() =>
-                {
-                    DataGridView grid = Grid(one);
-                    grid.CurrentCell = grid.Rows[0].Cells[4];
-                    grid.BeginEdit(true);
-                    grid.EditingControl.Text = "3";
-                    grid.EndEdit();
-                });
+                Ui.Run(() => TypeIntoCell(one, 0, 4, "3"));
                 Assert.Equal("339", one.Cell(0, 6));
                 Assert.Equal(395.50m, decimal.Parse(Ui.Run(() => one.C<TextBox>("InHsHj_tb").Text)));
             }
