@@ -391,6 +391,10 @@ namespace EleInvoicePrint
                         ProdTaxCodeDgv.Rows.RemoveAt(ProdTaxCodeDgv.SelectedRows[0].Index);
                         DelRowsCnt++;
                     }
+                    else
+                    {
+                        ProdTaxCodeDgv.SelectedRows[0].Selected = false;
+                    }
                     ProcSetpTspb.Value++;
                 }
             })

@@ -145,14 +145,20 @@ namespace EleInvoicePrint
                         fGetGoodsCnt = true;
                     }
                 }
-                // An empty quantity that cannot be derived is not flagged as an error here. It is
-                // only left white when AllowProdCntNullCb is checked.
+                // An empty quantity that cannot be derived is left white when AllowProdCntNullCb
+                // is checked, and is a quantity error otherwise.
                 if (AllowProdCntNullCb.Checked)
                 {
                     if (!fGetGoodsCnt)
                     {
                         InvoProdListPrevDgv.Rows[RowIndex].Cells[4].Style.BackColor = Color.White;
                     }
+                }
+                else if (!fGetGoodsCnt)
+                {
+                    CurProdListChkRes.fCurRowCntErr = true;
+                    CurRowChkRes.fCurRowCntErr = true;
+                    InvoProdListPrevDgv.Rows[RowIndex].Cells[4].Style.BackColor = Color.Red;
                 }
             }
             else if (!isNumberic(tmpStr))
@@ -195,6 +201,12 @@ namespace EleInvoicePrint
                     {
                         InvoProdListPrevDgv.Rows[RowIndex].Cells[5].Style.BackColor = Color.White;
                     }
+                }
+                else if (!fGetGoodsPrice)
+                {
+                    CurProdListChkRes.fCurRowPriceErr = true;
+                    CurRowChkRes.fCurRowPriceErr = true;
+                    InvoProdListPrevDgv.Rows[RowIndex].Cells[5].Style.BackColor = Color.Red;
                 }
             }
             else if (!isNumberic(tmpStr))

@@ -595,27 +595,33 @@ namespace EleInvoicePrint
                 // Progress is reported as the row index, so the bar stays one step behind the row
                 // being read.
                 InputUserProdCodeBgWorker.ReportProgress(i, null);
-                TmpGoodsTypeName = InvoProdListPrevDgv.Rows[i].Cells[0].Value.ToString().Trim();
-                TmpGoodsName = InvoProdListPrevDgv.Rows[i].Cells[1].Value.ToString().Trim();
-                // Single quotes in the format are turned into doubled backticks so the value can
-                // be placed inside the quoted Select filter below. The same replaced value is what
-                // gets stored and matched.
-                TmpGoodsFormat = InvoProdListPrevDgv.Rows[i].Cells[2].Value.ToString().Trim().Replace("'", "``");
-                // The rate cell holds either a number or a text marker such as 免税 or 不征税. The
-                // marker decides the zero-rate and preferential-policy columns below.
-                TmpGoodsSlvStr = InvoProdListPrevDgv.Rows[i].Cells[7].Value.ToString().Trim().Replace("'", "``");
-                TmpGoodsTypeNum = InvoProdListPrevDgv.Rows[i].Cells[8].Value.ToString().Trim();
-                // These cells are read by column name, so the grid must expose lslbs, sfxsyhzc and
-                // yhzclx columns. The other cells are read by position: 0 category name, 1 goods
-                // name, 2 format, 7 rate, 8 code.
-                TmpLslbs = InvoProdListPrevDgv.Rows[i].Cells["lslbs"].Value.ToString().Trim();
-                TmpsfxsyhzcName = InvoProdListPrevDgv.Rows[i].Cells["sfxsyhzc"].Value.ToString().Trim();
-                TmpyhzclxName = InvoProdListPrevDgv.Rows[i].Cells["yhzclx"].Value.ToString().Trim();
+                // The grid is read on the UI thread, the red code cell included.
+                bool fCodeCellRed = false;
+                Invoke(new Action(() =>
+                {
+                    TmpGoodsTypeName = InvoProdListPrevDgv.Rows[i].Cells[0].Value.ToString().Trim();
+                    TmpGoodsName = InvoProdListPrevDgv.Rows[i].Cells[1].Value.ToString().Trim();
+                    // Single quotes in the format are turned into doubled backticks so the value can
+                    // be placed inside the quoted Select filter below. The same replaced value is what
+                    // gets stored and matched.
+                    TmpGoodsFormat = InvoProdListPrevDgv.Rows[i].Cells[2].Value.ToString().Trim().Replace("'", "``");
+                    // The rate cell holds either a number or a text marker such as 免税 or 不征税. The
+                    // marker decides the zero-rate and preferential-policy columns below.
+                    TmpGoodsSlvStr = InvoProdListPrevDgv.Rows[i].Cells[7].Value.ToString().Trim().Replace("'", "``");
+                    TmpGoodsTypeNum = InvoProdListPrevDgv.Rows[i].Cells[8].Value.ToString().Trim();
+                    // These cells are read by column name, so the grid must expose lslbs, sfxsyhzc and
+                    // yhzclx columns. The other cells are read by position: 0 category name, 1 goods
+                    // name, 2 format, 7 rate, 8 code.
+                    TmpLslbs = InvoProdListPrevDgv.Rows[i].Cells["lslbs"].Value.ToString().Trim();
+                    TmpsfxsyhzcName = InvoProdListPrevDgv.Rows[i].Cells["sfxsyhzc"].Value.ToString().Trim();
+                    TmpyhzclxName = InvoProdListPrevDgv.Rows[i].Cells["yhzclx"].Value.ToString().Trim();
+                    fCodeCellRed = InvoProdListPrevDgv.Rows[i].Cells[8].Style.BackColor == Color.Red;
+                }));
                 //向税收分类编码表插入数据项
                 if (!TmpGoodsName.Trim().Equals(string.Empty) &&
                    !TmpGoodsTypeNum.Trim().Equals(string.Empty) &&
                    !TmpGoodsTypeNum.StartsWith("0000") && TmpGoodsTypeName != "***" &&
-                   InvoProdListPrevDgv.Rows[i].Cells[8].Style.BackColor != Color.Red)
+                   !fCodeCellRed)
                 {
                     // A row is saved only if it has a name and a code, the code does not start
                     // with 0000, the category name is not ***, and the code cell is not marked
@@ -757,7 +763,7 @@ namespace EleInvoicePrint
                             SaveFailCnt++;
                             if (SaveFailCnt > 3)
                             {
-                                MessageBoxExHelper.MessageBoxEx.Show(this, "自动商品税收分类编码出错！", "税收分类编码保存提示", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                                Invoke(new Action(() => MessageBoxExHelper.MessageBoxEx.Show(this, "自动商品税收分类编码出错！", "税收分类编码保存提示", MessageBoxButtons.OK, MessageBoxIcon.Stop)));
                                 return;
                             }
                         }
@@ -844,7 +850,7 @@ namespace EleInvoicePrint
                 }
             }
 
-            statusStrip1.Refresh();
+            Invoke(new Action(() => statusStrip1.Refresh()));
             // The bulk insert runs only when new rows were queued. Otherwise only the status text
             // changes.
             if (CurrentRowCnt > 0)
@@ -860,7 +866,7 @@ namespace EleInvoicePrint
                 }
                 catch (Exception ex)
                 {
-                    MessageBoxExHelper.MessageBoxEx.Show(this, "商品码保存失败！\r\n" + ex.Message, "保存提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    Invoke(new Action(() => MessageBoxExHelper.MessageBoxEx.Show(this, "商品码保存失败！\r\n" + ex.Message, "保存提示", MessageBoxButtons.OK, MessageBoxIcon.Hand)));
                 }
             }
             else

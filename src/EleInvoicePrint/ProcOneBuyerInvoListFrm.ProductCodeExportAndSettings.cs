@@ -128,7 +128,7 @@ namespace EleInvoicePrint
 
                             xmlNode2 = CreateNode(m_xmldoc, xmlNode1, "Row", "");
                             xmlElement = m_xmldoc.CreateAttribute("BM");
-                            xmlElement.Value = "205" + "1".PadLeft(4, '0');
+                            xmlElement.Value = "205" + (i + 1).ToString().PadLeft(4, '0');
                             xmlNode2.Attributes.Append(xmlElement);
                             xmlElement = m_xmldoc.CreateAttribute("PID");
                             xmlElement.Value = "205";
@@ -210,68 +210,68 @@ namespace EleInvoicePrint
                 {
 
                     string lsProdStr = string.Empty;
-                    // The TXT file is written in GB2312 and replaces any earlier file, because
-                    // append is false.
-                    StreamWriter sw = new StreamWriter(filePath + "\\商品编码_FY.txt", false, Encoding.GetEncoding("GB2312"));
-
-                    #region 商品编码文件头
-
-                    // This header declares "~~" as the field separator and lists the 17 fields in
-                    // order. The row string below must keep that order, so every empty field still
-                    // needs its own separator.
-                    lsProdStr = "{商品编码}[分隔符]\"~~\"\r\n// 每行格式:\r\n// 编码~~名称~~简码~~商品税目~~税率~~规格型号~~计量单位~~单价~~含税价标志~~隐藏标志~~中外合作油气田~~税收分类编码~~是否享受优惠政策~~税收分类编码名称~~优惠政策类型~~零税率标识~~编码版本号\r\n";
-
-                    #endregion
-
-                    string lsYhzc = "";
-                    for (int i = 0; i < tab.Rows.Count; i++)
-                    {
-                        if (fExistAuthMsg == false)
-                        {
-                            if (i > 2)
-                            {
-                                break;
-                            }
-                        }
-
-                        #region 生成每一行商品信息
-                        lsYhzc = "";
-                        // Same mapping as in the XML branch: 免税 gives "1" and 不征税 gives "2", and
-                        // only when the policy flag is "是".
-                        if (tab.Rows[i]["sfxsyhzc"].ToString().Trim().Equals("是"))
-                        {
-                            if (tab.Rows[i][6].ToString().Trim().Equals("免税"))
-                            {
-                                lsYhzc = "1";
-                            }
-                            else if (tab.Rows[i][6].ToString().Trim().Equals("不征税"))
-                            {
-                                lsYhzc = "2";
-                            }
-                        }
-
-
-                        // The first field is the row number padded to five digits: i = 0 gives
-                        // "00001". The runs of "~~~~" stand for the empty fields named in the
-                        // header, and the version number is taken from BmbbhTb for every row.
-                        lsProdStr += (i + 1).ToString().PadLeft(5, '0') + "~~" +
-                                    tab.Rows[i]["spmc"].ToString().Replace("``", "\'") + "~~~~~~" +
-                                    tab.Rows[i]["slv"].ToString() + "~~" +
-                                    tab.Rows[i]["ggxh"].ToString().Replace("``", "\'") + "~~~~0~~False~~0000000000~~False~~" +
-                                    tab.Rows[i]["ssbm"].ToString() + "~~" +
-                                    tab.Rows[i]["sfxsyhzc"].ToString() + "~~" +
-                                    tab.Rows[i]["ssflmc"].ToString() +
-                                    "~~" + tab.Rows[i]["yhzclx"].ToString() +
-                                    "~~" + lsYhzc + "~~" + BmbbhTb.Text + "\r\n";
-
-                        #endregion
-                    }
                     try
                     {
-                        // The whole file is built in memory first and written in one call. The
-                        // message is shown before the writer is closed, so a failure while
-                        // flushing on Close is not reported here.
-                        sw.WriteLine(lsProdStr);
+                        #region 商品编码文件头
+
+                        // This header declares "~~" as the field separator and lists the 17 fields in
+                        // order. The row string below must keep that order, so every empty field still
+                        // needs its own separator.
+                        lsProdStr = "{商品编码}[分隔符]\"~~\"\r\n// 每行格式:\r\n// 编码~~名称~~简码~~商品税目~~税率~~规格型号~~计量单位~~单价~~含税价标志~~隐藏标志~~中外合作油气田~~税收分类编码~~是否享受优惠政策~~税收分类编码名称~~优惠政策类型~~零税率标识~~编码版本号\r\n";
+
+                        #endregion
+
+                        string lsYhzc = "";
+                        for (int i = 0; i < tab.Rows.Count; i++)
+                        {
+                            if (fExistAuthMsg == false)
+                            {
+                                if (i > 2)
+                                {
+                                    break;
+                                }
+                            }
+
+                            #region 生成每一行商品信息
+                            lsYhzc = "";
+                            // Same mapping as in the XML branch: 免税 gives "1" and 不征税 gives "2", and
+                            // only when the policy flag is "是".
+                            if (tab.Rows[i]["sfxsyhzc"].ToString().Trim().Equals("是"))
+                            {
+                                if (tab.Rows[i]["yhzclx"].ToString().Trim().Equals("免税"))
+                                {
+                                    lsYhzc = "1";
+                                }
+                                else if (tab.Rows[i]["yhzclx"].ToString().Trim().Equals("不征税"))
+                                {
+                                    lsYhzc = "2";
+                                }
+                            }
+
+
+                            // The first field is the row number padded to five digits: i = 0 gives
+                            // "00001". The runs of "~~~~" stand for the empty fields named in the
+                            // header, and the version number is taken from BmbbhTb for every row.
+                            lsProdStr += (i + 1).ToString().PadLeft(5, '0') + "~~" +
+                                        tab.Rows[i]["spmc"].ToString().Replace("``", "\'") + "~~~~~~" +
+                                        tab.Rows[i]["slv"].ToString() + "~~" +
+                                        tab.Rows[i]["ggxh"].ToString().Replace("``", "\'") + "~~~~0~~False~~0000000000~~False~~" +
+                                        tab.Rows[i]["ssbm"].ToString() + "~~" +
+                                        tab.Rows[i]["sfxsyhzc"].ToString() + "~~" +
+                                        tab.Rows[i]["ssflmc"].ToString() +
+                                        "~~" + tab.Rows[i]["yhzclx"].ToString() +
+                                        "~~" + lsYhzc + "~~" + BmbbhTb.Text + "\r\n";
+
+                            #endregion
+                        }
+
+                        // The whole file is built in memory first and written in one call, in GB2312;
+                        // it replaces any earlier file, because append is false. The writer is closed
+                        // before the message, so a failure while flushing is reported too.
+                        using (StreamWriter sw = new StreamWriter(filePath + "\\商品编码_FY.txt", false, Encoding.GetEncoding("GB2312")))
+                        {
+                            sw.WriteLine(lsProdStr);
+                        }
                         string lsTip = fExistAuthMsg ? "" : "\r\n注意：\r\n当前操作仅导出部分商品编码信息；\r\n如需要导出全部的商品编码信息，请咨询软件服务人员！";
                         MessageBoxEx.Show(owner, "导出成功！" + lsTip, "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }
@@ -279,8 +279,6 @@ namespace EleInvoicePrint
                     {
                         MessageBoxEx.Show(owner, "导出失败\r\n" + err.Message, "错误提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
-
-                    sw.Close();
                     return;
                 }
             }

@@ -366,7 +366,11 @@ namespace EleInvoicePrint
         private void SellerInfoDgv_CellContextMenuStripNeeded(object sender, DataGridViewCellContextMenuStripNeededEventArgs e)
         {
             // Selecting the row under the cursor first makes the context-menu delete act on that
-            // row, not on an earlier selection.
+            // row, not on an earlier selection. A header or an empty area (row -1) gets no menu.
+            if (e.RowIndex < 0)
+            {
+                return;
+            }
             SellerInfoDgv.Rows[e.RowIndex].Selected = true;
             SellerMenuStrip.Show(Control.MousePosition.X, Control.MousePosition.Y);
         }
@@ -387,7 +391,7 @@ namespace EleInvoicePrint
             sliteWhereItem.name = "id";
             sliteWhereItem.val = SellerInfoDgv.SelectedRows[0].Cells[0].Value.ToString().Trim();
             // This loop ends only when the selection is empty. Each successful delete removes a
-            // selected row, which shrinks SelectedRows.
+            // selected row, and a failed one unselects it, so SelectedRows shrinks on every pass.
             while (SellerInfoDgv.SelectedRows.Count > 0)
             {
                 // Cells are looked up by the column names "id" and "xfmc", not by position as in
@@ -413,6 +417,10 @@ namespace EleInvoicePrint
                     //删除DataGridView中被选中行
                     SellerInfoDgv.Rows.RemoveAt(SellerInfoDgv.SelectedRows[0].Index);
                     ok_cnt++;
+                }
+                else
+                {
+                    SellerInfoDgv.SelectedRows[0].Selected = false;
                 }
             }
             xfmcOuputTb.AutoCompleteSource = AutoCompleteSource.CustomSource;

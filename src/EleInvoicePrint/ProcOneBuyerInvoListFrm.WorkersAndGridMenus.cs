@@ -38,28 +38,32 @@ namespace EleInvoicePrint
                     fIsInvoListTest = (bool)e.Argument;
                 else
                     fIsInvoListTest = false;
-                if (fIsInvoListTest == false)
+                // This runs on the worker thread: the progress bar and the grid are set on the UI thread.
+                this.Invoke(new Action(() =>
                 {
+                    if (fIsInvoListTest == false)
+                    {
+                        ProcSetpTspb.Maximum = InvoProdListPrevDgv.RowCount;
+                        ProcSetpTspb.Minimum = 0;
+                        ProcSetpTspb.Value = 0;
+                        ProcSetpTspb.Visible = true;
+                    }
+                    else
+                    {
+                        ProcSetpTspb.Visible = false;
+                    }
                     ProcSetpTspb.Maximum = InvoProdListPrevDgv.RowCount;
                     ProcSetpTspb.Minimum = 0;
                     ProcSetpTspb.Value = 0;
                     ProcSetpTspb.Visible = true;
-                }
-                else
-                {
-                    ProcSetpTspb.Visible = false;
-                }
-                ProcSetpTspb.Maximum = InvoProdListPrevDgv.RowCount;
-                ProcSetpTspb.Minimum = 0;
-                ProcSetpTspb.Value = 0;
-                ProcSetpTspb.Visible = true;
-                // The grid is hidden while rows are checked and recoloured, then shown again once
-                // the result is ready.
-                InvoProdListPrevDgv.Visible = false;
+                    // The grid is hidden while rows are checked and recoloured, then shown again once
+                    // the result is ready.
+                    InvoProdListPrevDgv.Visible = false;
+                }));
                 CurProdListChkRes = new ProdListChkResStruct();
                 //开始检查
                 CurProdListChkRes = CheckListMsgValid(this.CheckxcelListBgWorker, ref e, fIsInvoListTest);
-                InvoProdListPrevDgv.Visible = true;
+                this.Invoke(new Action(() => InvoProdListPrevDgv.Visible = true));
 
                 // Code-lookup failure is the one result handled here rather than in the completion
                 // handler, because it may start an interactive login and a server lookup before
@@ -168,9 +172,10 @@ namespace EleInvoicePrint
             }
             catch (Exception ex)
             {
-                // Any exception ends the worker with only a console message. The completion
-                // handler then runs with whatever CurProdListChkRes holds.
+                // Any exception ends the worker. It is passed on, so the completion handler
+                // reports it instead of a clean check.
                 System.Console.WriteLine(ex.Message);
+                throw;
             }
         }
 
@@ -233,6 +238,10 @@ namespace EleInvoicePrint
             if (e.Cancelled)
             {
                 MessageBoxEx.Show(this, "检查操作未完成！\r\n用户已终止清单检查！", "清单检查提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+            else if (e.Error != null)
+            {
+                MessageBoxEx.Show(this, "检查操作未完成！\r\n清单检查出错：" + e.Error.Message, "清单检查提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             else if (CurProdListChkRes.fCurRowTaxRateErr == true)
             {
@@ -708,7 +717,8 @@ namespace EleInvoicePrint
             this.Invoke(new Action(() =>
             {
                 // The loop runs until the selection is empty. Each pass deletes the first selected
-                // row, and its grid row is removed only when the database delete succeeded.
+                // row, and its grid row is removed only when the database delete succeeded;
+                // otherwise the row is only unselected, so the loop moves on to the next one.
                 while (ProdTaxCodeDgv.SelectedRows.Count > 0)
                 {
                     item[0].val = ProdTaxCodeDgv.SelectedRows[0].Cells[0].Value.ToString().Trim();
@@ -718,6 +728,10 @@ namespace EleInvoicePrint
                     {
                         ProdTaxCodeDgv.Rows.RemoveAt(ProdTaxCodeDgv.SelectedRows[0].Index);
                         DelRowsCnt++;
+                    }
+                    else
+                    {
+                        ProdTaxCodeDgv.SelectedRows[0].Selected = false;
                     }
                     ProcSetpTspb.Value++;
                 }

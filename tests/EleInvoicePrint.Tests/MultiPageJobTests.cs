@@ -143,9 +143,12 @@ namespace EleInvoicePrint.Tests
                 Ui.Run(() => EditCell(multi.Grid("ProdTaxCodeDgv"), 0, "ggxh", "新型号"));
                 Assert.Equal("新型号", Table("spbm").Select("id=" + id).Single()["ggxh"]);
 
-                Ui.Run(() => { DataGridView grid = multi.Grid("ProdTaxCodeDgv"); grid.ClearSelection(); grid.Rows[0].Selected = true; });
+                // the second selected row is already gone from the database: it is passed over
+                string gone = Ui.Run(() => multi.Grid("ProdTaxCodeDgv").Rows[1].Cells["id"].Value.ToString());
+                SQLiteHelper.SliteMultCondDelTabRecord(SQLiteHelper.SysConfDbFullName, "spbm", new SliteMultItems { name = "id", val = gone });
+                Ui.Run(() => { DataGridView grid = multi.Grid("ProdTaxCodeDgv"); grid.ClearSelection(); grid.Rows[0].Selected = true; grid.Rows[1].Selected = true; });
                 multi.ClickMenu("ProdTaxCodeDelTsmi", "确定要删除选中行的数据吗", "是", "成功删除1条", "确定");
-                Assert.Equal(35, Table("spbm").Rows.Count);
+                Assert.Equal(34, Table("spbm").Rows.Count);
                 multi.Click("DelAllProdCodeBtn", "即将删除数据库中全部商品税收分类编码数据", "是", "删除成功", "确定");
                 Assert.Empty(Table("spbm").Rows);
             }

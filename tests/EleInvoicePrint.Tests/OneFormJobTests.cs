@@ -267,6 +267,19 @@ namespace EleInvoicePrint.Tests
         }
 
         [Fact]
+        public void J06_EditedRowWithoutQuantityOrPriceStaysAnError()
+        {
+            using (OneForm one = new OneForm())
+            {
+                one.SetLimit("十万元版");
+                one.ImportList(List(new object[] { "稻谷", "", "吨", "", "", 100.0, 0.13, "1010101010000000000" }), "单价乘以数量不等于商品金额");
+                Ui.Answer("已导入", "确定", 60000);
+                Ui.Run(() => TypeIntoCell(one, 0, 1, "稻米"));
+                Assert.Equal(Color.Red, one.CellColor(0, 4));
+            }
+        }
+
+        [Fact]
         public void J06_EditingQuantityRecalculatesAmountAndTotals()
         {
             using (OneForm one = new OneForm())

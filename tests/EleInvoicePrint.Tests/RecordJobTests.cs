@@ -282,6 +282,19 @@ namespace EleInvoicePrint.Tests
         }
 
         [Fact]
+        public void J45_RowAlreadyGoneFromDatabaseIsPassedOver()
+        {
+            using (OneForm one = new OneForm(seed: () => SeedProducts(2)))
+            {
+                Click(one, "QryProdTaxCodeBtn");
+                SQLiteHelper.SliteMultCondDelTabRecord(SQLiteHelper.SysConfDbFullName, "spbm", new SliteMultItems { name = "spmc", val = "商品1" });
+                Ui.Run(() => { DataGridView grid = Grid(one, "ProdTaxCodeDgv"); grid.ClearSelection(); grid.Rows[0].Selected = true; grid.Rows[1].Selected = true; });
+                Ui.Do(() => one.C<ContextMenuStrip>("ProdTaxCodeCms").Items["ProdTaxCodeDelTsmi"].PerformClick(), "确定要删除选中行的数据吗", "是", "成功删除1条", "确定");
+                Assert.Empty(Table("spbm").Rows);
+            }
+        }
+
+        [Fact]
         public void J46_UpdatesRateOfSelectedProducts()
         {
             using (OneForm one = new OneForm(seed: () => SeedProducts(2)))
@@ -372,7 +385,31 @@ namespace EleInvoicePrint.Tests
             }
             System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
             doc.Load(Path.Combine(dir, "商品编码_FY.xml"));
-            Assert.Equal(3, doc.SelectNodes("//SPXX/Row").Count);
+            Assert.Equal(new[] { "2050001", "2050002", "2050003" }, doc.SelectNodes("//SPXX/Row").Cast<System.Xml.XmlNode>().Select(n => n.Attributes["BM"].Value).ToArray());
+        }
+
+        [Fact]
+        public void J50_TxtExportFlagsTaxFreeProductAndReportsUnwritableFile()
+        {
+            string dir = TestEnv.NewDir();
+            using (OneForm one = new OneForm(seed: () => OneForm.Insert("spbm", "spmc", "种子", "ggxh", "", "ssbm", "1010101010000000000", "ssflmc", "谷物", "slv", "0", "sfxsyhzc", "是", "yhzclx", "免税", "lslbs", "免税")))
+            {
+                Ui.Pending pending = Ui.Begin(() => OneForm.UserClick(one.C<Button>("button56")));
+                Ui.Answer("请选择导出的商品编码文件格式", "TXT格式");
+                Ui.ChooseFolder(dir);
+                Ui.Answer("导出成功", "确定");
+                Ui.Wait(pending);
+                Assert.Contains("~~是~~谷物~~免税~~1~~", File.ReadAllText(Path.Combine(dir, "商品编码_FY.txt"), Encoding.GetEncoding(936)));
+
+                // a folder stands where the file would go, so the file cannot be written
+                string blocked = TestEnv.NewDir();
+                Directory.CreateDirectory(Path.Combine(blocked, "商品编码_FY.txt"));
+                pending = Ui.Begin(() => OneForm.UserClick(one.C<Button>("button56")));
+                Ui.Answer("请选择导出的商品编码文件格式", "TXT格式");
+                Ui.ChooseFolder(blocked);
+                Ui.Answer("导出失败", "确定");
+                Ui.Wait(pending);
+            }
         }
 
         [Fact]
@@ -429,6 +466,20 @@ namespace EleInvoicePrint.Tests
                 Click(one, "DelSellerInfoBtn", "确定要删除选中行的数据吗", "是", "已成功删除", "确定");
                 Assert.Equal(1, Table("xfxx").Rows.Count);
                 Assert.Equal(new[] { "", Table("xfxx").Rows[0]["xfmc"].ToString() }, Ui.Run(() => one.C<ComboBox>("xfmcOuputTb").Items.Cast<object>().Select(o => o.ToString()).ToArray()));
+            }
+        }
+
+        [Fact]
+        public void J54_MenuDeletePassesOverRowGoneFromDatabaseAndHeaderGetsNoMenu()
+        {
+            using (OneForm one = new OneForm(seed: () => { OneForm.Insert("xfxx", "xfmc", "庚公司"); OneForm.Insert("xfxx", "xfmc", "辛公司"); }))
+            {
+                Click(one, "QrySellerInfoBtn", "查询到", "确定");
+                Ui.Run(() => OneForm.Raise(Grid(one, "SellerInfoDgv"), "OnCellContextMenuStripNeeded", new DataGridViewCellContextMenuStripNeededEventArgs(0, -1)));
+                SQLiteHelper.SliteMultCondDelTabRecord(SQLiteHelper.SysConfDbFullName, "xfxx", new SliteMultItems { name = "xfmc", val = "庚公司" });
+                Ui.Run(() => { DataGridView grid = Grid(one, "SellerInfoDgv"); grid.ClearSelection(); grid.Rows[0].Selected = true; grid.Rows[1].Selected = true; });
+                Ui.Do(() => one.C<ContextMenuStrip>("SellerMenuStrip").Items["SellerDelTsmi"].PerformClick(), "确定要删除选中行的数据吗", "是", "已成功删除1条记录", "确定");
+                Assert.Empty(Table("xfxx").Rows);
             }
         }
 
